@@ -310,7 +310,7 @@ namespace Bridge_Scorer
 
                 // Exit if this result has not been resulted
 
-                if (thisResult.Status == C_Result.State.Unresulted) continue;
+                if (thisResult.Status == C_Result.State.NotPlayed) continue;
 
                 ScoreFrequency = ResultSets[0].ScoreFrequencyList;  // Assume its a normal result
 
@@ -438,7 +438,7 @@ namespace Bridge_Scorer
             {
                 // Check for empty results i.e. did not play the board
 
-                if (thisResult.Status == C_Result.State.Unresulted)
+                if (thisResult.Status == C_Result.State.NotPlayed)
                     continue;
 
                 // A status holding Fouled or Artificial is kept out of the Normal frequency list.

@@ -45,9 +45,9 @@ namespace Bridge_Scorer
             EventLog.Clear();
         }
 
-        public static void Log(string EventDescription)
+        public static int Log(string EventDescription)
         {
-            Log(EventDescription, true, false, Color.Empty);
+            return Log(EventDescription, true, false, Color.Empty);
         }
         public static void Log(string EventDescription, bool TimeStamp)
         {
@@ -57,7 +57,7 @@ namespace Bridge_Scorer
         {
             Log(EventDescription, TimeStamp, Bold, Color.Empty);
         }
-        public static void Log(LogLevel Level, string EventDescription, bool TimeStamp, bool Bold, Color Colour)
+        public static void Log(LogLevel Level, string EventDescription, bool TimeStamp = true, bool Bold = false, Color Colour = default)
         {
             // Every bit of Level must be set in the setting. Example: Level Scores|Movements (20)
             // with setting Scores (4) gives 20 & 4 = 4, not 20, so nothing is logged. Default (0)
@@ -75,15 +75,15 @@ namespace Bridge_Scorer
             }
         }
 
-        public static void Log(string EventDescription, bool TimeStamp, bool Bold, Color Colour)
+        public static int Log(string EventDescription, bool historyLevel, bool newBlock, Color color)
         {
-            HistoryLogEventArgs HistoryLog = new HistoryLogEventArgs();
+            LogEventEventArgs HistoryLog = new LogEventEventArgs();
             LogItem Event = new LogItem();
 
             Event.Time = DateTime.Now;
-            Event.ShowTime = TimeStamp;
-            Event.Bold = Bold;
-            Event.Colour = Colour;
+            Event.ShowTime = historyLevel;
+            Event.Bold = newBlock;
+            Event.Colour = color;
             Event.Description = EventDescription;
             EventLog.Add(Event);
 
@@ -91,6 +91,7 @@ namespace Bridge_Scorer
             HistoryLog.EventNbr = EventLog.Count;
 
             E_HistoryLog.OnHistoryLogEvent(HistoryLog.EventNbr);
+            return HistoryLog.EventNbr;
         }
     }
 }

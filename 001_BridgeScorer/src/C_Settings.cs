@@ -109,6 +109,7 @@ namespace Bridge_Scorer
         public static string? BridgemateProgram { get; set; }                 // Program to launch event from database
         public static string? TabScoreProgram { get; set; }                   // Program to launch event from database
         public static string? BridgemateSimulatorProgram { get; set; }        // Program to launch BMate RRS simulator
+        public static string? BridgePalProgram { get; set; }                  // Program to launch event from database
 
         // if ReportingSystem = AnotherRRS
         public static string? OtherRRSProgram { get; set; }                   // Program for future support and testing
@@ -214,6 +215,7 @@ namespace Bridge_Scorer
             // and stops the loading.
             TabScoreProgram =       Environment.ExpandEnvironmentVariables(Properties.Settings.Default.TabScoreProgramFile);
             BridgemateSimulatorProgram = Environment.ExpandEnvironmentVariables(Properties.Settings.Default.BridgemateSimulatorProgramFile);
+            BridgePalProgram =      Environment.ExpandEnvironmentVariables(Properties.Settings.Default.BridgePalProgramFile);
 
             OtherRRSProgram =       Environment.ExpandEnvironmentVariables(Properties.Settings.Default.AnotherRRSProgramFile);
             // Unlike the program paths above, these two are kept as stored, with no
@@ -242,6 +244,86 @@ namespace Bridge_Scorer
             VerificationTime =      Properties.Settings.Default.BMateVerificationTimeout;
             TD_PIN =                Properties.Settings.Default.BMateTD_PIN;
 
+        }
+
+        /// <summary>
+        /// The inverse of LoadPersistentData: copies every loaded property back into its saved
+        /// setting and saves the settings, so the values are there at the next start.
+        /// </summary>
+        public static void SavePersistentData()
+        {
+            Properties.Settings.Default.ClubName = ClubName;
+            Properties.Settings.Default.PlayerIdMethod = PlayerIdMethod;
+            Properties.Settings.Default.BridgewebsUploadDealFiles = BridgewebsUploadDealFiles;
+            Properties.Settings.Default.BridgewebsClubName = BridgewebsClubName;
+            Properties.Settings.Default.BridgewebsPword = BridgewebsPword;
+            Properties.Settings.Default.BridgewebsURL = BridgewebsURL;
+
+            Properties.Settings.Default.ProgramBaseFolderPath = ProgramBaseFolder;
+            Properties.Settings.Default.UserBaseFolderPath = UserBaseFolder;
+            Properties.Settings.Default.BridgemateInterfaceSubFolder = RRSIfSubfolder;
+            Properties.Settings.Default.MovementLibraryFolder = MovementLibSubFolder;
+            Properties.Settings.Default.EventSubFolder = EventsSubFolder;
+            Properties.Settings.Default.HistoryLogSubFolder = HistoryLogSubFolder;
+            Properties.Settings.Default.ResultsSubFolder = ResultsSubFolder;
+            Properties.Settings.Default.DealFileFolder = DealFileSubFolder;
+            Properties.Settings.Default.InfoFileFolder = InfoFileSubFolder;
+            Properties.Settings.Default.DatabaseSubFolder = PlayerDbSubFolder;
+            Properties.Settings.Default.PlayerDbFileName = LocalPlayerDbFilename;
+
+            Properties.Settings.Default.EBUClubName = EbuClubName;
+            Properties.Settings.Default.EBUClubId = EbuClubNumber;
+            Properties.Settings.Default.EBUPword = EbuPassword;
+            Properties.Settings.Default.EBU_Club_Status = EbuStatus;
+            Properties.Settings.Default.EBU_UMS_Scale = EBU_UMS_Codes;
+            Properties.Settings.Default.EBUAPIURL = EBU_API_URL;
+            Properties.Settings.Default.EBUParseURL = EBU_Parse_URL;
+            Properties.Settings.Default.NextEBUSIMDate = NextEBUSIMDate;
+            Properties.Settings.Default.NextEBUSIMId = NextEBUSIMId;
+            Properties.Settings.Default.NextEBUSIMDesc = NextEBUSIMDesc;
+
+            Properties.Settings.Default.EventName = EventName;
+            Properties.Settings.Default.BoardsPerSet = BoardsPerSet;
+            Properties.Settings.Default.NbrRounds = NbrRounds;
+            Properties.Settings.Default.NbrTeams = NbrTeams;
+            Properties.Settings.Default.NbrWinners = NbrWinners;
+            Properties.Settings.Default.FirstSectionName = SectionNameFormat;
+            Properties.Settings.Default.HistoryLogLevel = (int)HistoryLogLevel;
+
+            Properties.Settings.Default.OneW_Favourites_LibName = OneW_Favourites;
+            Properties.Settings.Default.OneW_Mitchell_LibName = OneW_Mitchell;
+            Properties.Settings.Default.OneW_Howell_LibName = Howell;
+            Properties.Settings.Default.OneW_ThreeQuarter_Howell_LibName = ThreeQuarterHowell;
+            Properties.Settings.Default.TwoW_Mitchells_LibName = TwoW_Mitchell;
+            Properties.Settings.Default.TwoW_Extended_Mitchell_LibName = TwoW_ExtdMitchell;
+            Properties.Settings.Default.TwoW_Bowman_LibName = TwoW_Bowman;
+            Properties.Settings.Default.TwoW_IncompleteMitchell_LibName = TwoW_IncompleteMitchell;
+
+            // Stored by member name, which is what LoadPersistentData parses back.
+            Properties.Settings.Default.ReportingSystem = ReportingSystem.ToString();
+            Properties.Settings.Default.BridgemateProgramFile = BridgemateProgram;
+            Properties.Settings.Default.TabScoreProgramFile = TabScoreProgram;
+            Properties.Settings.Default.BridgemateSimulatorProgramFile = BridgemateSimulatorProgram;
+            Properties.Settings.Default.BridgePalProgramFile = BridgePalProgram;
+            Properties.Settings.Default.AnotherRRSProgramFile = OtherRRSProgram;
+            Properties.Settings.Default.AnotherRRSDbVersion = OtherRRSDbVersion;
+            Properties.Settings.Default.DatabaseDirectProgramName = DatabaseDirectProgram;
+
+            Properties.Settings.Default.AccessDBReadInterval = DbReadInterval;
+            Properties.Settings.Default.Decimals = ResultAccuracy;
+            Properties.Settings.Default.RemoteServerTimeout = URLTimeout;
+            Properties.Settings.Default.IsDeveloper = IsDeveloper;
+
+            Properties.Settings.Default.BMateLeadEnter = LeadEnter;
+            Properties.Settings.Default.BMateLeadValidate = LeadValidate;
+            Properties.Settings.Default.BMatePointsDeclarer = PointsPerspective;
+            Properties.Settings.Default.BMateTricksNbr = ResultsEntry;
+            Properties.Settings.Default.BMateResultsPercent = ResultsSummary;
+            Properties.Settings.Default.BMatePowerTimeout = PowerTimeOut;
+            Properties.Settings.Default.BMateVerificationTimeout = VerificationTime;
+            Properties.Settings.Default.BMateTD_PIN = TD_PIN;
+
+            Properties.Settings.Default.Save();
         }
 
     }

@@ -131,9 +131,9 @@ public static class C_Utilities
 
         List<C_Team> ListOfRelevantTeams = [];
 
-        if (ThisForm.ThisEvent.Class == C_Event.Classes.Multiple)
+        if (ThisForm.ThisEvent.Class == S_Globals.MovementClass.Pairs)
         {
-            if (ThisForm.ThisEvent.NbrWinners == C_Event.Winners.Single)
+            if (ThisForm.ThisEvent.NbrWinners == 1)
             {
                 if (ThisSection.Teams.Find(x => x.TeamNbr == ThisResult.NS) is { } tNS1)
                 {
@@ -439,7 +439,7 @@ public static class C_Utilities
                 // otherwise to Undefined.
                 if (string.IsNullOrEmpty(NewValueNS) && string.IsNullOrEmpty(NewValueEW))
                 {
-                    ThisDataGridView.Rows[RowIndex].Cells["C_Status"].Value = C_Result.State.Undefined;
+                    ThisDataGridView.Rows[RowIndex].Cells["C_Status"].Value = C_Result.State.NotPlayed;
                 }
                 else
                 {
@@ -493,7 +493,7 @@ public static class C_Utilities
             // A new NS or EW number that equals the old NS, or the old EW in a single-winner
             // event, is taken to mean the same pairs sat the other way round. The two numbers are
             // then swapped instead of opening the edit dialog.
-            if (int.Parse(NewTeamNbr) == WrongNS || (int.Parse(NewTeamNbr) == WrongEW && ThisForm.ThisSection.Event.NbrWinners == C_Event.Winners.Single))
+            if (int.Parse(NewTeamNbr) == WrongNS || (int.Parse(NewTeamNbr) == WrongEW && ThisForm.ThisSection.Event.NbrWinners == 1))
             {
                 //  Played the wrong way round
 
@@ -649,7 +649,7 @@ public static class C_Utilities
 
         // In a Multiple class event an odd number of teams is rounded up to the next even count
         // before matching. For example, 13 teams is looked up as 14.
-        string nTeams = (Movement.Section.Event.Class == C_Event.Classes.Multiple && Movement.Section.NbrTeams % 2 == 1)
+        string nTeams = (Movement.Section.Event.Class == S_Globals.MovementClass.Pairs && Movement.Section.NbrTeams % 2 == 1)
             ? (Movement.Section.NbrTeams + 1).ToString() : Movement.Section.NbrTeams.ToString();
 
         // The movement fields are reset first, so a failed or unmatched search never leaves values
@@ -820,7 +820,7 @@ public static class C_Utilities
 
         //  Update the Result object so that it is in step with the DataGridView
 
-        if (ThisForm.ThisEvent.Class == C_Event.Classes.Multiple)
+        if (ThisForm.ThisEvent.Class == S_Globals.MovementClass.Pairs)
         {
             ThisResult.NS = int.Parse(Convert.ToString(ThisDataGridView.Rows[RowIndex].Cells["C_NS"].Value));
             ThisResult.EW = int.Parse(Convert.ToString(ThisDataGridView.Rows[RowIndex].Cells["C_EW"].Value));
@@ -871,7 +871,7 @@ public static class C_Utilities
         {
             // An Undefined status is promoted to Good once the result qualifies. Other statuses,
             // such as Fouled or Assigned, are kept as they are.
-            ThisResult.Status = ThisResult.Status == C_Result.State.Undefined ? C_Result.State.Good : ThisResult.Status;
+            ThisResult.Status = ThisResult.Status == C_Result.State.NotPlayed ? C_Result.State.Good : ThisResult.Status;
             // Adds the result back to the teams that now match its updated numbers, after the
             // earlier removal from the old teams.
             ThisResult.AddResultToTeams(ResultSection);
@@ -880,7 +880,7 @@ public static class C_Utilities
 
             // Only a NotPlayed problem is cleared here. Other kinds of problem result stay on the
             // round.
-            if (Problem != null && Problem.ProblemType == C_ProblemResult.Types.NotPlayed)
+            if (Problem != null && Problem.ProblemType == C_ProblemResult.Type.Missing)
             {
                 //  The processed result was previously not played, so the number of good results is increased by one
                 //      and the ProblemResult is removed
@@ -899,7 +899,7 @@ public static class C_Utilities
             ThisResult.CalculateResultScore();
             ThisResult.SetBoardScore();
 
-            if (ThisResult.Status == C_Result.State.Good || ThisResult.Status == C_Result.State.Undefined)
+            if (ThisResult.Status == C_Result.State.Good || ThisResult.Status == C_Result.State.NotPlayed)
             {
                 ThisResult.Remarks = string.Empty;
             }
@@ -973,7 +973,7 @@ public static class C_Utilities
         //  If the Section has missing pair, not let any results for the missing players be edited
         if (ThisSection.MissingPair)
         {
-            if (ThisEvent.Class == C_Event.Classes.Multiple)
+            if (ThisEvent.Class == S_Globals.MovementClass.Pairs)
             {
                 if (int.Parse(ThisDataGridView.Rows[e.RowIndex].Cells["C_NS"].Value.ToString()) == ThisSection.MissingPairNbr
                     || int.Parse(ThisDataGridView.Rows[e.RowIndex].Cells["C_EW"].Value.ToString()) == ThisSection.MissingPairNbr)
@@ -1066,11 +1066,11 @@ public static class C_Utilities
                     return -1;
                 }
 
-                if (ThisEvent.Class == C_Event.Classes.Multiple)
+                if (ThisEvent.Class == S_Globals.MovementClass.Pairs)
                 {
                     //  Team must be within the range of the Movement and be a valid team to the table
 
-                    int LowestEWTeam = ThisSection.Event.NbrWinners == C_Event.Winners.Single ? ThisMovement.Section.LowestTeam + ThisMovement.NbrTables : ThisMovement.Section.LowestEWTeam;
+                    int LowestEWTeam = ThisSection.Event.NbrWinners == 1 ? ThisMovement.Section.LowestTeam + ThisMovement.NbrTables : ThisMovement.Section.LowestEWTeam;
 
                     if ((Test < ThisMovement.Section.LowestTeam || Test >= ThisMovement.Section.LowestTeam + ThisMovement.NbrTables)
                         && (Test < LowestEWTeam || Test >= LowestEWTeam + ThisMovement.NbrTables) || Test == ThisSection.MissingPairNbr)

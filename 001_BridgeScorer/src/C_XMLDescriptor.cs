@@ -285,7 +285,7 @@ namespace Bridge_Scorer
                         ThisSection.Boards[BoardNbr - 1].Results[f].EWScore = mc[12].Value.Trim('"');
                         // Enum.Parse throws on a status name the enum does not define, so an
                         // unknown status aborts the whole load rather than returning false.
-                        ThisSection.Boards[BoardNbr - 1].Results[f].Status = Enum.Parse<C_Result.State>(mc[13].Value.Trim('"'));
+                        ThisSection.Boards[BoardNbr - 1].Results[f].Status = (C_Result.State)Enum.Parse(typeof(C_Result.State), mc[13].Value.Trim('"'));
                         ThisSection.Boards[BoardNbr-1].Results[f].Remarks = C_Utilities.XMLDecode(mc[14].Value.Trim('"'));
 
  
@@ -365,7 +365,7 @@ namespace Bridge_Scorer
                         ThisSection.Boards[BoardNbr - 1].Results[f].Tricks = mc[8].Value.Trim('"');
                         ThisSection.Boards[BoardNbr - 1].Results[f].NSScore = mc[9].Value.Trim('"');
                         ThisSection.Boards[BoardNbr - 1].Results[f].EWScore = mc[10].Value.Trim('"');
-                        ThisSection.Boards[BoardNbr - 1].Results[f].Status = Enum.Parse<C_Result.State>(mc[11].Value.Trim('"'));
+                        ThisSection.Boards[BoardNbr - 1].Results[f].Status = (C_Result.State)Enum.Parse(typeof(C_Result.State), mc[11].Value.Trim('"'));
                         ThisSection.Boards[BoardNbr - 1].Results[f].Remarks = C_Utilities.XMLDecode(mc[12].Value.Trim('"'));
 
                         // Continue here if board result was weighted
@@ -531,13 +531,13 @@ namespace Bridge_Scorer
             if (attrs == null)
                 return false;
             // Enum.Parse throws on an unknown class name, so this does not return false.
-            ThisEvent.Class = Enum.Parse<S_Globals.MovementClass>(attrs[0].Trim('<', '>'));
+            ThisEvent.Class = (S_Globals.MovementClass)Enum.Parse(typeof(S_Globals.MovementClass), attrs[0].Trim('<', '>'));
 
             // Scoring method
             attrs = ReturnFirstMatch(0, MatchXMLText, 1, "\t<scoringMethod>");
             if (attrs == null)
                 return false;
-            ThisEvent.ScoringMethod = Enum.Parse<S_Globals.ScoringMethod>(attrs[0].Trim('<', '>'));
+            ThisEvent.ScoringMethod = (S_Globals.ScoringMethod)Enum.Parse(typeof(S_Globals.ScoringMethod), attrs[0].Trim('<', '>'));
 
             // Director
             attrs = ReturnFirstMatch(0, MatchXMLText, 1, "\t<director>");

@@ -42,7 +42,7 @@ namespace Bridge_Scorer
 
             // A pairs event only needs two numbers. The South and West rows are hidden and the
             // remaining two rows are moved down so they sit in the middle of the dialog.
-            if (ThisOwner.ThisEvent.Class == S_Globals.EventTypes.Pairs)
+            if (ThisOwner.ThisEvent.Class == S_Globals.MovementClass.Pairs)
             {
                 L_South.Visible = Tb_South.Visible = L_West.Visible = Tb_West.Visible = false;
                 L_NSPair.Location = new System.Drawing.Point(L_NSPair.Location.X, L_NSPair.Location.Y + 20);
@@ -60,7 +60,7 @@ namespace Bridge_Scorer
             AcceptButton = B_OK;
             CancelButton = B_Cancel;
 
-            if (ThisOwner.ThisEvent.Class == S_Globals.EventTypes.Pairs)
+            if (ThisOwner.ThisEvent.Class == S_Globals.MovementClass.Pairs)
             {
                 Tb_NSPair.Text = ThisDataGridView.Rows[RowIndex].Cells["C_NS"].Value.ToString();
                 // With a single winner, equal NS and EW cells are shown as "?". "?" never parses
@@ -117,7 +117,7 @@ namespace Bridge_Scorer
         /// </summary>
         private void B_Cancel_Click(object sender, EventArgs e)
         {
-            if (ThisOwner.ThisEvent.Class == S_Globals.EventTypes.Pairs)
+            if (ThisOwner.ThisEvent.Class == S_Globals.MovementClass.Pairs)
             {
                 ThisDataGridView.Rows[RowIndex].Cells["C_NS"].Value = OrigNS;
                 ThisDataGridView.Rows[RowIndex].Cells["C_EW"].Value = OrigEW;
@@ -139,7 +139,7 @@ namespace Bridge_Scorer
         /// </summary>
         private void B_OK_Click(object sender, EventArgs e)
         {
-            if (ThisOwner.ThisEvent.Class == S_Globals.EventTypes.Pairs)
+            if (ThisOwner.ThisEvent.Class == S_Globals.MovementClass.Pairs)
             {
                 ThisDataGridView.Rows[RowIndex].Cells["C_NS"].Value = Tb_NSPair.Text;
                 ThisDataGridView.Rows[RowIndex].Cells["C_EW"].Value = Tb_EWPair.Text;
@@ -184,7 +184,7 @@ namespace Bridge_Scorer
                 { MessageBox.Show(this, "Invalid Pair/Player Number", "Bridge Gem (" + S_Globals.VersionNumber + ")", MessageBoxButtons.OK, MessageBoxIcon.Warning); }
                 e.Cancel = true;
             }
-            else if (ThisEvent.Class == S_Globals.EventTypes.Pairs)
+            else if (ThisEvent.Class == S_Globals.MovementClass.Pairs)
             {
                 if (ThisEvent.NbrWinners == 1)
                 {

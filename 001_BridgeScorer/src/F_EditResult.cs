@@ -76,7 +76,7 @@ namespace Bridge_Scorer
             DGV_WeightedScore.CellValueChanged -= DGV_WeightedScore_CellValueChanged;
             DGV_Result.Rows.Add();
 
-            if (ThisEvent.Class == C_Event.Classification.Pairs)
+            if (ThisEvent.Class == S_Globals.MovementClass.Pairs)
             {
                 // The renaming must happen before the values are copied and before any later
                 // lookups by "C_NS" or "C_EW", because from this point on the pairs columns are
@@ -109,7 +109,7 @@ namespace Bridge_Scorer
                 DGV_Result.Rows[0].Cells[i].Value                 = DGV_RowToBeEdited.Cells[i].Value;
             }
 
-            if (ThisEvent.Class == C_Event.Classification.Pairs)
+            if (ThisEvent.Class == S_Globals.MovementClass.Pairs)
             {
                 // These keep the original seating; .Value must not be null in these cells.
                 NSPair                      = DGV_Result.Rows[0].Cells["C_NS"].Value.ToString();
@@ -154,7 +154,7 @@ namespace Bridge_Scorer
                 Close();
                 return;
             }
-            if (ThisEvent.Class == C_Event.Classification.Pairs)
+            if (ThisEvent.Class == S_Globals.MovementClass.Pairs)
                 ThisResult                  = ThisBoard.Results.Find(x => x.NS == int.Parse(DGV_RowToBeEdited.Cells[0].Value.ToString()));
             else
                 ThisResult = ThisBoard.Results.Find(x => x.N == int.Parse(DGV_RowToBeEdited.Cells[0].Value.ToString()));
@@ -368,7 +368,7 @@ namespace Bridge_Scorer
                 // round's first board (Board mod BoardsPerRound == 1). It fires when the NS and EW
                 // entries are exactly swapped compared with the stored result. With, say, 3 boards
                 // per round, boards 1, 4, 7 and so on qualify.
-                if (ThisEvent.Class == C_Event.Classification.Pairs)
+                if (ThisEvent.Class == S_Globals.MovementClass.Pairs)
                     if (ThisEvent.NbrWinners == 1)
                         if (ThisResult.Round == 1 && ThisResult.Board % ThisSection.BoardsPerRound == 1)
                             if (ThisResult.NS == int.Parse(row.Cells["C_EW"].Value.ToString()))
@@ -938,14 +938,14 @@ namespace Bridge_Scorer
             format.Alignment                = StringAlignment.Center;
             format.LineAlignment            = StringAlignment.Center;
 
-            string pn                       = ThisEvent.Class == C_Event.Classification.Pairs ? "Pairs" : "Players";
+            string pn                       = ThisEvent.Class == S_Globals.MovementClass.Pairs ? "Pairs" : "Players";
 
             // Setup header for closest/NS Pair/Player
             headerRect                      = DGV_Result.GetCellDisplayRectangle(0, -1, true);
             // The four player columns are summed even when two of them are hidden, because their
             // width is 0 in a pairs event. For example, 50+0+50+0-14 gives 86.
             int w                           = DGV_Result.Columns[0].Width + DGV_Result.Columns[1].Width + DGV_Result.Columns[2].Width + DGV_Result.Columns[3].Width - 14;
-            if (ThisEvent.Class != C_Event.Classification.Pairs)
+            if (ThisEvent.Class != S_Globals.MovementClass.Pairs)
                 headerRect.X                += 6;
             headerRect.Y++;
             headerRect.Height               /= 2;

@@ -55,9 +55,9 @@ namespace Bridge_Scorer
             MinimizeBox = false;
 
             foreach(RadioButton rb in Controls.OfType<RadioButton>()) {
-                if(rb.Text == "Undefined") rb.Text = S_Globals.MemberState[(int)S_Globals.ClubMemberState.NotSet];
-                else if(rb.Text == "Lapsed Member") rb.Text = S_Globals.MemberState[(int)S_Globals.ClubMemberState.Lapsed];
-                else if(rb.Text == "Marked") rb.Text = S_Globals.MemberState[(int)S_Globals.ClubMemberState.Deleted];
+                if(rb.Text == "Undefined") rb.Text = S_Globals.MemberState[(int)S_Globals.ClubMemberState.Undefined];
+                else if(rb.Text == "Lapsed Member") rb.Text = S_Globals.MemberState[(int)S_Globals.ClubMemberState.LapsedMember];
+                else if(rb.Text == "Marked") rb.Text = S_Globals.MemberState[(int)S_Globals.ClubMemberState.Marked];
                 else if(rb.Text == "Member") rb.Text = S_Globals.MemberState[(int)S_Globals.ClubMemberState.Member];
                 else if(rb.Text == "Visitor") rb.Text = S_Globals.MemberState[(int)S_Globals.ClubMemberState.Visitor];
 

@@ -21,7 +21,7 @@ namespace Bridge_Scorer
     [SupportedOSPlatform("windows")]
     public partial class F_Event : F_Bridge_Scorer
     {
-        private readonly TextInfo TInfo = new CultureInfo("en-UK", false).TextInfo;  // Title case leaves acronyms unchanged
+        private readonly TextInfo TInfo = new CultureInfo("en-GB", false).TextInfo;  // Title case leaves acronyms unchanged
 
         #region Initialisation
         public F_Event(C_Event thisEvent)
@@ -756,7 +756,7 @@ namespace Bridge_Scorer
             {
                 // If this is the 1st section of the event just recommend a suitable Mitchell Movement
                 NewSection.Movements[0].RecommendMovement();
-                if (NewSection.Movements[0].Type == S_Globals.MovementType.None)
+                if (NewSection.Movements[0].Type == (int)S_Globals.MovememtType.mtUnable)
                 {
                     _ = C_HistoryLog.Log($"F_Event.AddNewSection - Section {NewSection.Letter}, Unable to recommend a Movement for {NewSection.NbrTeams} Teams and {NewSection.NbrRounds} Rounds", true, false, Color.Red);
                     using (_ = new CenterWinDialog(this))
@@ -1057,7 +1057,7 @@ namespace Bridge_Scorer
             {
                 C_Movement Movement = Section.Movements[0];
                 Movement.RecommendMovement();
-                if (Movement.Type != S_Globals.MovementType.None)
+                if (Movement.Type != (int)S_Globals.MovememtType.mtUnable)
                 {
                     if (Movement.ReadMovement(out errmsg) != 0)
                     {
@@ -1140,7 +1140,7 @@ namespace Bridge_Scorer
 
             // IMP scoring is refused for Individual events and the combo reverts to the stored
             // method. Every other combination is accepted.
-            if (Cb_ScoringMethod.SelectedIndex == (int)S_Globals.ScoringMethod.IMP && Cb_Class.SelectedIndex == (int)S_Globals.MovementClass.Individual)
+            if (Cb_ScoringMethod.SelectedIndex == (int)S_Globals.ScoringMethod.XIMP && Cb_Class.SelectedIndex == (int)S_Globals.MovementClass.Individual)
             {
                 using (_ = new CenterWinDialog(this))
                 {
@@ -1942,7 +1942,7 @@ namespace Bridge_Scorer
                     Section.UserControl.DisableEvents();
                     C_Movement Movement = Section.Movements[0];
                     Movement.RecommendMovement();
-                    if (Movement.Type != S_Globals.MovementType.None)
+                    if (Movement.Type != (int)S_Globals.MovememtType.mtUnable)
                     {
                         if (Movement.ReadMovement(out errmsg) != 0)
                         {

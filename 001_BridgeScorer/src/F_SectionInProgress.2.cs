@@ -210,7 +210,7 @@ namespace Bridge_Scorer
         {
             // Pairs events use the pair grids, and every other event class uses the individual
             // player grid.
-            if (ThisEvent.Class == S_Globals.EventClass.Pairs)
+            if (ThisEvent.Class == S_Globals.MovementClass.Pairs)
             {
                 ConfigurePairsDGV();
             }

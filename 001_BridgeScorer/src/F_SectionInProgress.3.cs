@@ -9,8 +9,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using static Bridge_Scorer.C_Event;
-using static Bridge_Scorer.C_EventOldNew;
-using static Bridge_Scorer.C_History;
 using static Bridge_Scorer.C_HistoryLog;
 using static Bridge_Scorer.C_Result;
 using static Bridge_Scorer.C_Section;
@@ -297,7 +295,7 @@ namespace Bridge_Scorer
          int w = DGV_Boards.Columns[0].Width + DGV_Boards.Columns[1].Width +
                   DGV_Boards.Columns[2].Width + DGV_Boards.Columns[3].Width;
          // The leading spaces in "  Players" move the text right within the centred header.
-         string strText = ThisEvent.Class == Sessions.Pairs ? "Pairs" : "  Players";
+         string strText = ThisEvent.Class == S_Globals.MovementClass.Pairs ? "Pairs" : "  Players";
 
          // Each spanning header uses only the top half of the header row, so the column names stay
          // visible in the lower half.

@@ -1,4 +1,3 @@
-using Bridge_Scorer_16;
 using MailKit;
 using System;
 using System.Collections.Generic;
@@ -14,7 +13,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Web;
 using System.Windows.Forms;
-using static Bridge_Scorer_16.C_Section;
+using static Bridge_Scorer.C_Section;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.TrackBar;
 
 namespace Bridge_Scorer
@@ -343,7 +342,7 @@ namespace Bridge_Scorer
             // lands in this grid.
             ActiveControl = ThisDGV;
 
-            if (ThisEvent.Class == S_Globals.EventType.MatchPoints)
+            if (ThisEvent.Class == S_Globals.MovementClass.Pairs)
             {
                 // Move across to next player
 

@@ -165,7 +165,7 @@ namespace Bridge_Scorer {
 			Ss_Hint.ForeColor=Color.Blue;
 			Sb=new StringBuilder();
 			Sb.Clear();
-			if(ThisEvent.Class==S_Globals.ZeroOrOne.Zero) {
+			if(ThisEvent.Class==S_Globals.MovementClass.Pairs) {
 				Sb.Append("Under-played Adjustments were applied to NS Results: ");
 			} else {
 				Sb.Append("Under-played Adjustments were applied to N Results: ");
@@ -173,10 +173,10 @@ namespace Bridge_Scorer {
 			foreach(C_Result Result in ThisBoard.Results) {
 				// Artificial, Suspicious and Empty results are left out, since only a result whose
 				// adjusted points differ from its raw points is reported as adjusted.
-				if((Result.Status&C_Result.State.Artificial)!=C_Result.State.Artificial && (Result.Status&C_Result.State.Suspicious)!=C_Result.State.Suspicious && Result.Status!=C_Result.State.Empty) {
+				if((Result.Status&C_Result.State.Artificial)!=C_Result.State.Artificial && (Result.Status&C_Result.State.Suspicious)!=C_Result.State.Suspicious && Result.Status!=C_Result.State.NotPlayed) {
 					if((ThisEvent.ScoringMethod==S_Globals.ScoringMethod.MatchPoints && Result.PointsSets[AdjIndex].NSAdjustedMPs!=Result.PointsSets[AdjIndex].NSMPs) ||
 						(ThisEvent.ScoringMethod==S_Globals.ScoringMethod.XIMP && Result.PointsSets[AdjIndex].NSAdjustedXIMPs!=Result.PointsSets[AdjIndex].NSXIMPs)) {
-						if(ThisEvent.Class==S_Globals.ZeroOrOne.Zero) {
+						if(ThisEvent.Class==S_Globals.MovementClass.Pairs) {
 							Adjusted.Add(Result.NS);
 						} else {
 							Adjusted.Add(Result.N);
@@ -326,7 +326,7 @@ namespace Bridge_Scorer {
 				// empty result is blank, because zero is a valid XIMP score.
 				return ThisResult.PointsSets[Points].EWAdjustedMPs==0 ? null : Math.Round(ThisResult.PointsSets[Points].EWAdjustedMPs, C_Settings.ResultAccuracy);
 			case S_Globals.ScoringMethod.XIMP: 
-				return ThisResult.Status==C_Result.State.Empty ? null : Math.Round(ThisResult.PointsSets[Points].EWAdjustedXIMPs, C_Settings.ResultAccuracy);
+				return ThisResult.Status==C_Result.State.NotPlayed ? null : Math.Round(ThisResult.PointsSets[Points].EWAdjustedXIMPs, C_Settings.ResultAccuracy);
 			default: 
 				return null;
 			}
@@ -344,7 +344,7 @@ namespace Bridge_Scorer {
 			case S_Globals.ScoringMethod.MatchPoints:
 				return ThisResult.PointsSets[Points].NSAdjustedMPs==0 ? null : Math.Round(ThisResult.PointsSets[Points].NSAdjustedMPs, C_Settings.ResultAccuracy);
 			case S_Globals.ScoringMethod.XIMP:
-				return ThisResult.Status==C_Result.State.Empty ? null : Math.Round(ThisResult.PointsSets[Points].NSAdjustedXIMPs, C_Settings.ResultAccuracy);
+				return ThisResult.Status==C_Result.State.NotPlayed ? null : Math.Round(ThisResult.PointsSets[Points].NSAdjustedXIMPs, C_Settings.ResultAccuracy);
 			default:
 				return null;
 			}
@@ -418,7 +418,7 @@ namespace Bridge_Scorer {
 				DGV_Boards.Rows[Index].ReadOnly=false;
 			}
 			for(int Index=0; Index<ThisBoard.Results.Count; Index++) {
-				if(ThisEvent.Class==S_Globals.ZeroOrOne.Zero) {
+				if(ThisEvent.Class==S_Globals.MovementClass.Pairs) {
 					DGV_Boards.Rows[Index].Cells["C_NS"].Value=ThisBoard.Results[Index].NS.ToString();
 					DGV_Boards.Rows[Index].Cells["C_EW"].Value=ThisBoard.Results[Index].EW.ToString();
 				} else { 
@@ -439,7 +439,7 @@ namespace Bridge_Scorer {
 				DGV_Boards.Rows[Index].Cells["C_EW_Score"].Value=ThisBoard.Results[Index].EWScore;
 				DGV_Boards.Rows[Index].Cells["C_NS_Points"].Value=PointsNS(ThisBoard.Results[Index]);
 				DGV_Boards.Rows[Index].Cells["C_EW_Points"].Value=PointsEW(ThisBoard.Results[Index]);
-				if(ThisBoard.Results[Index].Status!=C_Result.State.Good && ThisBoard.Results[Index].Status!=C_Result.State.Empty) {
+				if(ThisBoard.Results[Index].Status!=C_Result.State.Good && ThisBoard.Results[Index].Status!=C_Result.State.NotPlayed) {
 					DGV_Boards.Rows[Index].Cells["C_Status"].Value=ThisBoard.Results[Index].Status;
 					if((ThisBoard.Results[Index].Status&C_Result.State.Suspicious)==C_Result.State.Suspicious) {
 						SuspiciousFound=true;
@@ -447,7 +447,7 @@ namespace Bridge_Scorer {
 				} else {
 					DGV_Boards.Rows[Index].Cells["C_Status"].Value=string.Empty;
 				}
-				if(ThisBoard.Results[Index].Status==C_Result.State.Empty) {
+				if(ThisBoard.Results[Index].Status==C_Result.State.NotPlayed) {
 					DGV_Boards.Rows[Index].DefaultCellStyle.BackColor=Color.Red;
 				} else if(ThisBoard.Results[Index].Status==C_Result.State.Good) {
 					DGV_Boards.Rows[Index].DefaultCellStyle.BackColor=Color.LightGreen;

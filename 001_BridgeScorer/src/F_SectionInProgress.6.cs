@@ -434,7 +434,7 @@ namespace Bridge_Scorer
                 FoundIt = false;
                 foreach (C_TableConfig Tab_Cfg in Rd.TableConfigs)
                 {
-                    if (ThisEvent.Class == C_Event.EventClass.Pairs &&
+                    if (ThisEvent.Class == S_Globals.MovementClass.Pairs &&
                         ThisEvent.NbrWinners == 1)
                     {
                         if (Tab_Cfg.NSPairNbr == EditedTeam.TeamNbr)
@@ -466,7 +466,7 @@ namespace Bridge_Scorer
                             }
                         }
                     }
-                    else if (ThisEvent.Class == C_Event.EventClass.Pairs &&
+                    else if (ThisEvent.Class == S_Globals.MovementClass.Pairs &&
                         ThisEvent.NbrWinners == 2)
                     {
                         if (Tab_Cfg.NSPairNbr == EditedTeam.TeamNbr &&
@@ -636,7 +636,7 @@ namespace Bridge_Scorer
             }
             else
             {
-                if (ThisEvent.Class == C_Event.EventClass.Pairs)
+                if (ThisEvent.Class == S_Globals.MovementClass.Pairs)
                 {
                     if (ThisSection.Event.NbrWinners == 1)
                     {

@@ -291,7 +291,7 @@ namespace Bridge_Scorer
                     }
                     if (String.IsNullOrEmpty(P))
                     {
-                        ResultsGrid.Rows[RowNbr].Cells["C_Players"].Value = ThisEvent.Class == ENGINE.Class.Bridge ? "Unknown and Unknown" : "Unknown";
+                        ResultsGrid.Rows[RowNbr].Cells["C_Players"].Value = ThisEvent.Class == S_Globals.MovementClass.Pairs ? "Unknown and Unknown" : "Unknown";
                     }
                     else
                     {
@@ -300,13 +300,13 @@ namespace Bridge_Scorer
                         ResultsGrid.Rows[RowNbr].Cells["C_Players"].Value = P.Remove(0, 5);
                         // In Bridge, a single known name means a partner is unidentified, so " and
                         // unknown" is added.
-                        if ((ThisEvent.Class == ENGINE.Class.Bridge) && (!ResultsGrid.Rows[RowNbr].Cells["C_Players"].Value.ToString().Contains(" and ")))
+                        if ((ThisEvent.Class == S_Globals.MovementClass.Pairs) && (!ResultsGrid.Rows[RowNbr].Cells["C_Players"].Value.ToString().Contains(" and ")))
                             ResultsGrid.Rows[RowNbr].Cells["C_Players"].Value = ResultsGrid.Rows[RowNbr].Cells[2].Value?.ToString() + " and unknown";
                     }
                     ResultsGrid.Rows[RowNbr].Cells["Position"].Value = ThisSection.Teams[t].TeamPointsSets[CurrentPointsSet].Position.ToString();
                     // Master points of zero or less are shown as blank rather than 0.
                     ResultsGrid.Rows[RowNbr].Cells["C_MasterPoints"].Value = ThisSection.Teams[t].TeamPointsSets[CurrentPointsSet].MasterPoints <= 0 ? String.Empty : ThisSection.Teams[t].TeamPointsSets[CurrentPointsSet].MasterPoints.ToString();
-                    if (ThisEvent.ScoringMethod == C_Event.ScoreMethod.MPs)                 //MPs
+                    if (ThisEvent.ScoringMethod == S_Globals.ScoringMethod.MatchPoints)                 //MPs
                     {
                         ResultsGrid.Rows[RowNbr].Cells["Points"].Value = ThisSection.Teams[t].TeamPointsSets[CurrentPointsSet].AdjustedMPs.ToString("F", ThisEvent.nfi);
                         ResultsGrid.Rows[RowNbr].Cells["MaxMPs"].Value = ThisSection.Teams[t].TeamPointsSets[CurrentPointsSet].MaxMPs;
@@ -377,18 +377,18 @@ namespace Bridge_Scorer
                         }
                     }
                     if (String.IsNullOrEmpty(P))
-                        Current_GV.Cells[2].Value = ThisEvent.Class == ENGINE.Class.Bridge ? "Unknown and Unknown" : "Unknown";
+                        Current_GV.Cells[2].Value = ThisEvent.Class == S_Globals.MovementClass.Pairs ? "Unknown and Unknown" : "Unknown";
                     else
                     {
                         // Remove the leading " and " added by the loop above, as in the 1-winner
                         // grid.
                         Current_GV.Cells[2].Value = P.Remove(0, 5);
-                        if ((ThisEvent.Class == ENGINE.Class.Bridge) && (!Current_GV.Cells[2].Value.ToString().Contains(" and ")))
+                        if ((ThisEvent.Class == S_Globals.MovementClass.Pairs) && (!Current_GV.Cells[2].Value.ToString().Contains(" and ")))
                             Current_GV.Cells[2].Value = Current_GV.Cells[2].Value?.ToString() + " and unknown";
                     }
                     Current_GV.Cells[0].Value = ThisSection.Teams[t].TeamPointsSets[CurrentPointsSet].Position.ToString();
                     Current_GV.Cells[6].Value = ThisSection.Teams[t].TeamPointsSets[CurrentPointsSet].MasterPoints <= 0 ? String.Empty : ThisSection.Teams[t].TeamPointsSets[CurrentPointsSet].MasterPoints.ToString();
-                    if (ThisEvent.ScoringMethod == C_Event.ScoreMethod.MPs)                 //MPss
+                    if (ThisEvent.ScoringMethod == S_Globals.ScoringMethod.MatchPoints)                 //MPss
                     {
                         Current_GV.Cells[4].Value = ThisSection.Teams[t].TeamPointsSets[CurrentPointsSet].AdjustedMPs.ToString("F", ThisEvent.nfi);
                         Current_GV.Cells[3].Value = ThisSection.Teams[t].TeamPointsSets[CurrentPointsSet].MaxMPs;
@@ -446,7 +446,7 @@ namespace Bridge_Scorer
                 // round with several flags is shown as the earliest one in this chain.
                 if ((ThisRound.Status & C_Round.State.Not_Started) == C_Round.State.Not_Started)
                 {
-                    if (ThisRound.ArrowX != C_Round.FloatingArrows.NOT_FLOATING)
+                    if (ThisRound.ArrowX != C_Round.ArrowXState.Not_ArrowX)
                         RoundsGrid.Rows[RowNbr].DefaultCellStyle.BackColor = Color.Yellow;
                 }
                 else

@@ -335,7 +335,7 @@ public partial class F_SectionInProgress : F_Bridge_Scorer
 				{
 					result.CalculateResultScore();
 					result.SetBoardScore();
-					if (result.Status != C_Result.State.Missing)
+					if (result.Status != C_Result.State.NotPlayed)
 					{
 						result.AddResultToTeams(ThisSection);
 					}

@@ -333,7 +333,7 @@ public partial class F_ViewMovement : Form
               "; Column: " + ( iCol + 1 ));
 
     // Toggling applies only before play starts and only to single-winner events.
-    if ( ThisSection.Status != E_SectionStatus.Unplayed || ThisSection.Event.NbrWinners == 2 )
+    if ( ThisSection.Status != C_Section.State.Not_Started || ThisSection.Event.NbrWinners == 2 )
       {
       return;
       }
@@ -416,13 +416,13 @@ public partial class F_ViewMovement : Form
     C_HistoryLog.Log( $"F_ViewMovent.MvntDetails_Paint - Size {e.ClipRectangle.Size}" );
 
     // Set Table headers on DGV_MvmtDetails
-    if ( ThisSection.Event.Class == S_Globals.MovementClass.Mitchell )
+    if ( ThisSection.Event.Class == S_Globals.MovementClass.Pairs )
       {
       _ = DGV_MvmtDetails.Columns[0].Width; // Add widths of adjacent columns
       _ = DGV_MvmtDetails.Columns[3].Width; // to adjust width of the column header
       iColsPerTable = 4;
       }
-    else if ( ThisSection.Movements[0].Type == S_Globals.E_MovementType.BAM )
+    else if ( ThisSection.Movements[0].Type == (int)S_Globals.MovememtType.mtiTriplesQuintuple )
       {
       _ = DGV_MvmtDetails.Columns[0].Width; // Add widths of adjacent columns
       iColsPerTable = 6;
@@ -565,7 +565,7 @@ public partial class F_ViewMovement : Form
     Chk_ArrowSwitch.CheckState = CheckState.Unchecked;
     foreach ( C_Round Rnd in ThisMovement.Rounds)
       {
-      if ( Rnd.ArrowX != C_Round.ArrowXState.None )
+      if ( Rnd.ArrowX != C_Round.ArrowXState.Not_ArrowX )
         {
         StringBuilder SB = new( "", 50 );
         foreach ( int Tbl in Rnd.ArrowSwitchTables)
@@ -607,7 +607,7 @@ public partial class F_ViewMovement : Form
     Tb_NumberOfTables.Text = ThisMovement.NbrTables.ToString();
     Tb_LowestTable.Text = ThisMovement.MvmtLowestTable.ToString();
     Tb_LowestPair.Text = ThisMovement.MvmtLowestTeam.ToString();
-    if ( ThisSection.Event.Class == S_Globals.MovementClass.Mitchell )
+    if ( ThisSection.Event.Class == S_Globals.MovementClass.Pairs )
       {
       L_Teams.Text = "Number of Pairs:";
       L_LowestPair.Visible = true;
@@ -790,7 +790,7 @@ public partial class F_ViewMovement : Form
     DGV_MvmtDetails.TopLeftHeaderCell.Value = "Tables " +
                                               char.ConvertFromUtf32( 0x279C ); // Hotizontal => arrow
     DGV_MvmtDetails.TopLeftHeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
-    if ( ThisSection.Event.Class == S_Globals.MovementClass.Mitchell )
+    if ( ThisSection.Event.Class == S_Globals.MovementClass.Pairs )
       {
       for ( int i = 0; i < ThisMovement.NbrTables; i++ )
         {
@@ -808,7 +808,7 @@ public partial class F_ViewMovement : Form
         DGV_MvmtDetails.Columns.Add( $"S{i + 1}", "S" );
         DGV_MvmtDetails.Columns.Add( $"E{i + 1}", "E" );
         DGV_MvmtDetails.Columns.Add( $"W{i + 1}", "W" );
-        if ( ThisSection.Movements[0].Type == S_Globals.E_MovementType.BAM )
+        if ( ThisSection.Movements[0].Type == (int)S_Globals.MovememtType.mtiTriplesQuintuple )
           {
           DGV_MvmtDetails.Columns.Add( $"Q{i + 1}", "Q" );
           }
@@ -826,7 +826,7 @@ public partial class F_ViewMovement : Form
     int iModDiv = 4; // Mitchell
     if ( ThisSection.Event.Class == S_Globals.MovementClass.Individual)
       {
-      if ( ThisSection.Movements[0].Type == S_Globals.E_MovementType.BAM )
+      if ( ThisSection.Movements[0].Type == (int)S_Globals.MovememtType.mtiTriplesQuintuple )
         {
         iModDiv = 6;
         }
@@ -840,7 +840,7 @@ public partial class F_ViewMovement : Form
     for ( int i = iModDiv - 1; i < DGV_MvmtDetails.Columns.Count; i += iModDiv )
       {
       DGV_MvmtDetails.Columns[i].DividerWidth = 1;
-      if ( ThisSection.Event.Class == S_Globals.MovementClass.Mitchell )
+      if ( ThisSection.Event.Class == S_Globals.MovementClass.Pairs )
         {
         DGV_MvmtDetails.Columns[i].Width = 25;
         }
@@ -857,7 +857,7 @@ public partial class F_ViewMovement : Form
 
       foreach ( C_TableConfig TC in R.TableConfigs )
         {
-        if ( ThisSection.Event.Class == S_Globals.MovementClass.Mitchell )
+        if ( ThisSection.Event.Class == S_Globals.MovementClass.Pairs )
           {
           dgvRowData.Add( TC.NSPairNbr.ToString() );
           dgvRowData.Add( TC.EWPairNbr.ToString() );
@@ -870,7 +870,7 @@ public partial class F_ViewMovement : Form
           dgvRowData.Add( TC.SPlayerNbr.ToString() );
           dgvRowData.Add( TC.EWPairNbr.ToString() );
           dgvRowData.Add( TC.WPlayerNbr.ToString() );
-          if ( ThisSection.Movements[0].Type == S_Globals.E_MovementType.BAM )
+          if ( ThisSection.Movements[0].Type == (int)S_Globals.MovememtType.mtiTriplesQuintuple )
             {
             if (R.IsQuintuple)
               {
@@ -895,7 +895,7 @@ public partial class F_ViewMovement : Form
     //  Setup Individual Movement Details
     //
     DGV_PlayerMvmt.Rows.Clear();
-    if ( ThisSection.Event.Class == S_Globals.MovementClass.Mitchell )
+    if ( ThisSection.Event.Class == S_Globals.MovementClass.Pairs )
       {
       DGV_PlayerMvmt.Columns[( "ColS" )].Visible = false;
       DGV_PlayerMvmt.Columns[( "ColS" )].Width = 0;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Bridge_Scorer.Class.Objects;
 namespace Bridge_Scorer
 {
     /// <summary>

@@ -355,7 +355,7 @@ namespace Bridge_Scorer
             Rtb_ArrowX.Clear();
             foreach (C_Round round in ThisMovement.Rounds)
             {
-                if (round.ArrowX != C_Round.ArrowXState.None)
+                if (round.ArrowX != C_Round.ArrowXState.Not_ArrowX)
                 {
                     if (round.ArrowX == C_Round.ArrowXState.ArrowX)
                     { 
@@ -385,7 +385,7 @@ namespace Bridge_Scorer
 
             Tb_MvmtName.Text = ThisMovement.MvmtName;
             Rtb_ArrowX.Clear();
-            if (ThisMovement.Type != S_Globals.MovementType.Unknown)
+            if (ThisMovement.Type != (int)S_Globals.MovememtType.mtUnable)
             {
                 Tb_MvmtName.BackColor = Color.White;                        // For some reason the BackColor of the parent container is overruled; hence the two statements
                 Tb_MvmtName.ForeColor = SystemColors.GrayText;
@@ -544,7 +544,7 @@ namespace Bridge_Scorer
             ThisSection.NbrRounds = (int)NUD_NumberOfRounds.Value;
 
             thisMovement.RecommendMovement();
-            if (thisMovement.Type != S_Globals.MovementType.Unknown)
+            if (thisMovement.Type != (int)S_Globals.MovememtType.mtUnable)
             {
                 if (thisMovement.ReadMovement(out string error) != 0)
                 {
@@ -570,7 +570,7 @@ namespace Bridge_Scorer
             thisSection.NbrTeams = (int)NUD_NumberOfTeams.Value;
 
             thisMovement.RecommendMovement();
-            if (thisMovement.Type != S_Globals.MovementType.Unknown)
+            if (thisMovement.Type != (int)S_Globals.MovememtType.mtUnable)
             {
                 if (thisMovement.ReadMovement(out string error) != 0)
                 {
