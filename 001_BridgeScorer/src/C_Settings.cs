@@ -117,6 +117,7 @@ namespace Bridge_Scorer
         public static string? OtherRRSStartupArg { get; set; }                // Needed by AnotherRRS to start up event manager
 
         public static string? DatabaseDirectProgram { get; set; }             // How to launch "database direct" input program ("res-3" notation)
+        public static string? DatabaseCreatorApp { get; set; }                // Builds the RRS interface database
 
         #endregion
         #region BM laptop Hardware Settings - "Power2002" commands
@@ -222,6 +223,7 @@ namespace Bridge_Scorer
             // environment-variable expansion.
             OtherRRSDbVersion =     Properties.Settings.Default.AnotherRRSDbVersion;
             DatabaseDirectProgram = Properties.Settings.Default.DatabaseDirectProgramName;
+            DatabaseCreatorApp =    Properties.Settings.Default.DatabaseCreatorApp;
 
             // System performance
             DbReadInterval =        Properties.Settings.Default.AccessDBReadInterval;       // Read interval in ms for checking database

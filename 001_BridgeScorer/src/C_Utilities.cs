@@ -395,7 +395,7 @@ public static class C_Utilities
                     ShortenBid = 0;
                 }
 
-                _ = BidBuilder.Insert(0, NewValue.AsSpan(0, NewValue.Length - ShortenBid));
+                _ = BidBuilder.Insert(0, NewValue.Substring(0, NewValue.Length - ShortenBid));
                 ThisDataGridView.Rows[RowIndex].Cells[ColumnIndex].Value = BidBuilder.ToString();
             }
 

@@ -84,13 +84,11 @@ namespace Bridge_Scorer
                 DGV_Result.Columns[0].Name  = "C_NS";
                 DGV_Result.Columns["C_NS"].HeaderText = "NS";
                 DGV_Result.Columns["C_NS"].Width = 50;
-                DGV_Result.Columns["C_S"].Width = 0;
                 DGV_Result.Columns["C_S"].Visible = false;
 
                 DGV_Result.Columns[2].Name  = "C_EW";
                 DGV_Result.Columns["C_EW"].HeaderText = "EW";
                 DGV_Result.Columns["C_EW"].Width = 50;
-                DGV_Result.Columns["C_W"].Width = 0;
                 DGV_Result.Columns["C_W"].Visible = false;
 
                 DGV_Result.Columns["C_NS"].DividerWidth = 1;

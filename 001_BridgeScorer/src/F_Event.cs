@@ -362,7 +362,7 @@ namespace Bridge_Scorer
             Tab_Sections.SelectedTab = TargetTab;
 
             // Global high and low section IDs are refreshed once the new section is in the list.
-            _ = C_BridgeScorer.UpdateHiAndLowSectionIDs();
+            C_BridgeScorer.UpdateHiAndLowSectionIDs();
 
             UCs.B_Start.DialogResult = DialogResult.OK;
             UCs.B_Remove.DialogResult = DialogResult.Cancel;
@@ -388,7 +388,7 @@ namespace Bridge_Scorer
                 UCs.Rtb_ArrowX.Visible = false;
             }
 
-            _ = C_Utilities.CentreHeaders(UCs.L_SectionId, UCs.L_SectionLetter, UCs.L_Event, UCs.L_EventNumber, UCs.Width);
+            C_Utilities.CentreHeaders(UCs.L_SectionId, UCs.L_SectionLetter, UCs.L_Event, UCs.L_EventNumber, UCs.Width);
 
             if (!ThisEvent.XMLDescriptor.ReadSectionData(TargetSection)) return (-1 * ThisEvent.SectionIndex);
 
@@ -1873,7 +1873,7 @@ namespace Bridge_Scorer
 
                 ConfigureEventControls();
                 UCs.ConfigureSectionControls();
-                _ = C_BridgeScorer.UpdateHiAndLowSectionIDs();
+                C_BridgeScorer.UpdateHiAndLowSectionIDs();
             }
             else if (Tab_Sections.TabCount > 1)
             {

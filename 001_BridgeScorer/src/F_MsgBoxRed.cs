@@ -41,10 +41,10 @@ namespace Bridge_Scorer
 
         private Button Button1;
 
-        public F_MsgBoxRed(string message, string title, MessageBoxButtons buttons, MessageBoxIcon icon)
+        public F_MsgBoxRed(string message, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
 		{
 			Message = message;
-			Title = title;
+			Title = caption;
 			Buttons = buttons;
 			InitializeComponent();
 			// MessageBoxIcon has aliased members (Error equals Hand, Warning equals Exclamation,

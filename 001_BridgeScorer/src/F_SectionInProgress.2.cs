@@ -310,7 +310,7 @@ namespace Bridge_Scorer
                                            // boards grid.
                                            case DialogResult.Cancel:
                                                ThisEvent.EventForm.Activate();
-                                               ThisEvent.ProgressForm.DGV_Boards.Select();
+                                               ThisSection.ProgressForm.DGV_Boards.Select();
                                                break;
                                            case DialogResult.Retry:
                                                // On Retry, the row whose header matches the

@@ -257,7 +257,7 @@ namespace Bridge_Scorer {
 					DGV_Boards.ClearSelection();
 					NUD_Progress_Board.ValueChanged+=NUD_Progress_Board_ValueChanged;
 					C_HistoryLog.Log($"F_SectionInProgress.NUD_Progress_Board_ValueChanged - Event {ThisEvent.EventIndex+1}, Section {ThisSection.Letter}, Releasing Boards' Mutex", true, false, Color.Olive);
-					_=Mut_Board.ReleaseMutex();
+					Mut_Board.ReleaseMutex();
 					return;
 				}
 				Tries++;
@@ -287,7 +287,7 @@ namespace Bridge_Scorer {
 			DGV_Boards.CancelEdit();
 			// The edit timer's expiry releases the board mutex, so the mutex must have been taken
 			// when the edit started; releasing it from a thread that does not own it throws.
-			_=Mut_Board.ReleaseMutex();
+			Mut_Board.ReleaseMutex();
 			C_HistoryLog.Log($"F_SectionInProgress.OnEditTimeout - Event {ThisEvent.EventIndex+1}, Section {ThisSection.Letter}, Current Cell {DGV_Boards.CurrentCellAddress} Releasing Boards' Mutex", true, false, Color.Olive);
 			DGV_Boards.EndEdit();
 		}
@@ -492,7 +492,7 @@ namespace Bridge_Scorer {
 		/// Set the form's title and the End/Abort buttons according to the state of the Section
 		/// </summary>
 		/// <param name="Focus">Not used here</param>
-		public void SetUpTitleAndButtons(bool Focus) {
+		public void SetUpTitleAndButtons(bool Focus = true) {
 			if(ThisSection.Status==C_Section.State.MultiSection) {
 				Text=$"Section {ThisSection.Letter} ( {C_Section.StateName[(int)ThisSection.Status]} )";
 			} else {

@@ -272,7 +272,7 @@ namespace Bridge_Scorer
             this.Tp_TablesAndRounds.Name = "Tp_TablesAndRounds";
             this.Tp_TablesAndRounds.Size = new System.Drawing.Size(968, 540);
             this.Tp_TablesAndRounds.TabIndex = 0;
-            this.Tp_TablesAndRounds.Text = "Tables & Rounds";
+            this.Tp_TablesAndRounds.Text = "Tables and Rounds";
             this.Tp_TablesAndRounds.UseVisualStyleBackColor = true;
             this.Tp_TablesAndRounds.Enter += new System.EventHandler(this.Tp_TablesAndRounds_Enter);
             // 
@@ -306,6 +306,7 @@ namespace Bridge_Scorer
             this.DGV_Tables.ReadOnly = true;
             this.DGV_Tables.RowHeadersVisible = false;
             this.DGV_Tables.RowTemplate.Height = 20;
+            this.DGV_Tables.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             this.DGV_Tables.Size = new System.Drawing.Size(303, 490);
             this.DGV_Tables.TabIndex = 1;
             // 
@@ -354,6 +355,7 @@ namespace Bridge_Scorer
             this.DGV_Rounds.RowHeadersWidth = 70;
             this.DGV_Rounds.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
             this.DGV_Rounds.RowTemplate.Height = 20;
+            this.DGV_Rounds.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             this.DGV_Rounds.Size = new System.Drawing.Size(573, 490);
             this.DGV_Rounds.TabIndex = 3;
             this.DGV_Rounds.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.DGV_Rounds_CellDoubleClick);
@@ -375,7 +377,7 @@ namespace Bridge_Scorer
             this.ElapsedTime.HeaderText = "Elapsed Time / Comments";
             this.ElapsedTime.Name = "ElapsedTime";
             this.ElapsedTime.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-            this.ElapsedTime.Width = 210;
+            this.ElapsedTime.Width = 170;
             // 
             // Tp_Players
             // 
@@ -841,11 +843,9 @@ namespace Bridge_Scorer
             // 
             this.Position.HeaderText = "Pos";
             this.Position.Name = "Position";
-            this.Position.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.Position.Width = 70;
             this.PairNumber.HeaderText = "Pair";
             this.PairNumber.Name = "PairNumber";
-            this.PairNumber.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.PairNumber.Width = 60;
             this.C_Players.DefaultCellStyle = playersCellStyle;
             this.C_Players.HeaderText = "Players";
@@ -854,19 +854,15 @@ namespace Bridge_Scorer
             this.C_Players.Width = 400;
             this.MaxMPs.HeaderText = "Max";
             this.MaxMPs.Name = "MaxMPs";
-            this.MaxMPs.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.MaxMPs.Width = 70;
             this.Points.HeaderText = "Points";
             this.Points.Name = "Points";
-            this.Points.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.Points.Width = 70;
             this.Percentage.HeaderText = "%";
             this.Percentage.Name = "Percentage";
-            this.Percentage.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.Percentage.Width = 80;
             this.C_MasterPoints.HeaderText = "Master Points";
             this.C_MasterPoints.Name = "C_MasterPoints";
-            this.C_MasterPoints.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.C_MasterPoints.Visible = false;
             this.C_MasterPoints.Width = 60;
             // 
@@ -942,11 +938,9 @@ namespace Bridge_Scorer
             // 
             this.NS_Position.HeaderText = "Pos";
             this.NS_Position.Name = "NS_Position";
-            this.NS_Position.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.NS_Position.Width = 70;
             this.NS_PairNumber.HeaderText = "NS Pair";
             this.NS_PairNumber.Name = "NS_PairNumber";
-            this.NS_PairNumber.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.NS_PairNumber.Width = 60;
             this.C_NS_Players.DefaultCellStyle = playersCellStyle;
             this.C_NS_Players.HeaderText = "Players";
@@ -955,19 +949,15 @@ namespace Bridge_Scorer
             this.C_NS_Players.Width = 400;
             this.NS_MaxMPs.HeaderText = "Max";
             this.NS_MaxMPs.Name = "NS_MaxMPs";
-            this.NS_MaxMPs.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.NS_MaxMPs.Width = 70;
             this.NS_Points.HeaderText = "Points";
             this.NS_Points.Name = "NS_Points";
-            this.NS_Points.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.NS_Points.Width = 70;
             this.NS_Percentage.HeaderText = "%";
             this.NS_Percentage.Name = "NS_Percentage";
-            this.NS_Percentage.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.NS_Percentage.Width = 80;
             this.C_NS_MasterPoints.HeaderText = "Master Points";
             this.C_NS_MasterPoints.Name = "C_NS_MasterPoints";
-            this.C_NS_MasterPoints.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.C_NS_MasterPoints.Visible = false;
             this.C_NS_MasterPoints.Width = 60;
             // 
@@ -1005,11 +995,9 @@ namespace Bridge_Scorer
             // 
             this.EW_Position.HeaderText = "Pos";
             this.EW_Position.Name = "EW_Position";
-            this.EW_Position.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.EW_Position.Width = 70;
             this.EW_PairNumber.HeaderText = "EW Pair";
             this.EW_PairNumber.Name = "EW_PairNumber";
-            this.EW_PairNumber.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.EW_PairNumber.Width = 60;
             this.C_EW_Players.DefaultCellStyle = playersCellStyle;
             this.C_EW_Players.HeaderText = "Players";
@@ -1018,19 +1006,15 @@ namespace Bridge_Scorer
             this.C_EW_Players.Width = 400;
             this.EW_MaxMPs.HeaderText = "Max";
             this.EW_MaxMPs.Name = "EW_MaxMPs";
-            this.EW_MaxMPs.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.EW_MaxMPs.Width = 70;
             this.EW_Points.HeaderText = "Points";
             this.EW_Points.Name = "EW_Points";
-            this.EW_Points.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.EW_Points.Width = 70;
             this.EW_Percentage.HeaderText = "%";
             this.EW_Percentage.Name = "EW_Percentage";
-            this.EW_Percentage.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.EW_Percentage.Width = 80;
             this.C_EW_MasterPoints.HeaderText = "Master Points";
             this.C_EW_MasterPoints.Name = "C_EW_MasterPoints";
-            this.C_EW_MasterPoints.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.C_EW_MasterPoints.Visible = false;
             this.C_EW_MasterPoints.Width = 60;
             // 

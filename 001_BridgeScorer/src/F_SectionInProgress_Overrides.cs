@@ -469,12 +469,10 @@ public partial class F_SectionInProgress : F_Bridge_Scorer
 
 	private void ConfigureBoardsDGV()
 	{
-		// Single-section events hide the seat-direction columns and relabel the first and third
+		// Pairs events hide the seat-direction columns and relabel the first and third
 		// columns NS and EW.
-		if (ThisEvent.Class == S_Globals.class_events.Section)
+		if (ThisEvent.Class == S_Globals.MovementClass.Pairs)
 		{
-			DGV_Boards.Columns["C_S"].Width = 0;
-			DGV_Boards.Columns["C_W"].Width = 0;
 			DGV_Boards.Columns["C_S"].Visible = false;
 			DGV_Boards.Columns["C_W"].Visible = false;
 

@@ -898,9 +898,7 @@ public partial class F_ViewMovement : Form
     if ( ThisSection.Event.Class == S_Globals.MovementClass.Pairs )
       {
       DGV_PlayerMvmt.Columns[( "ColS" )].Visible = false;
-      DGV_PlayerMvmt.Columns[( "ColS" )].Width = 0;
       DGV_PlayerMvmt.Columns[( "ColW" )].Visible = false;
-      DGV_PlayerMvmt.Columns[( "ColW" )].Width = 0;
       DGV_PlayerMvmt.Columns[( "ColNS" )].HeaderText = "NS Movement";
       DGV_PlayerMvmt.Columns[( "ColEW" )].HeaderText = "EW Movement";
       DGV_PlayerMvmt.Columns[( "ColNS" )].Width = 412;

@@ -180,13 +180,13 @@ namespace Bridge_Scorer
 					ProgramName = C_ReportingSystem.RRSs[1].UserName;
 					break;
 				case "Tb_BridgePal":
-					ProgramName = C_ReportingSystem.RRSs[2].UserName;
+					ProgramName = "Bridge Pal";
 					break;
 				case "Tb_Other":
 					ProgramName = "3rd Party Reporting System";
 					break;
 				case "Tb_BridgemateSimulator":
-					ProgramName = C_ReportingSystem.RRSs[5].UserName;
+					ProgramName = C_ReportingSystem.RRSs[(int)S_Globals.ReportingSystem.BridgemateSimulator].UserName;
 					break;
 				default:
 					ProgramName = "File";
