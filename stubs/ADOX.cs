@@ -3,6 +3,7 @@
 // the real work on an SQLite file (Mono.Data.Sqlite over the system's SQLite) instead of an Access .bws:
 // the same tables, columns, types, nullability, auto-increment keys and defaults.
 // "Jet OLEDB:Allow Zero Length" is kept as a column property only; SQLite has no such rule.
+// The file name's backslashes become this system's separator, as the native SQLite library opens it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -82,7 +83,7 @@ namespace ADOX
         /// <summary>Creates the database file named by the connection string's Data Source.</summary>
         public void Create(string connectionString)
         {
-            string file = connectionString.Split(';').Select(p => p.Split(new[] { '=' }, 2)).First(p => p[0].Trim() == "Data Source")[1].Trim();
+            string file = connectionString.Split(';').Select(p => p.Split(new[] { '=' }, 2)).First(p => p[0].Trim() == "Data Source")[1].Trim().Replace('\\', System.IO.Path.DirectorySeparatorChar);
             SqliteConnection.CreateFile(file);
             Connection = new ADODB.Connection(new SqliteConnection("Data Source=" + file));
         }

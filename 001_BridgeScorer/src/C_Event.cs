@@ -140,12 +140,13 @@ namespace Bridge_Scorer
             string Folder = Environment.ExpandEnvironmentVariables(C_Settings.UserBaseFolder) + C_Settings.DealFileSubFolder;
             string[] Files = Directory.Exists(Folder) ? Directory.GetFiles(Folder, EventDate.ToString("yyyy-MM-dd") + "*.pbn") : [];
             Array.Sort(Files);
+            string EventDealFile = Array.Find(Files, f => !Regex.IsMatch(Path.GetFileNameWithoutExtension(f), " [A-Z]{1,2}$")) ?? string.Empty;
 
             foreach (C_Section Section in Sections)
             {
-                Section.DealFile = Array.Find(Files, f => Path.GetFileNameWithoutExtension(f).EndsWith(" " + Section.Letter)) ?? (Files.Length > 0 ? Files[0] : string.Empty);
+                Section.DealFile = Array.Find(Files, f => Path.GetFileNameWithoutExtension(f).EndsWith(" " + Section.Letter)) ?? EventDealFile;
             }
-            if (MultiSection != null) MultiSection.DealFile = Files.Length > 0 ? Files[0] : string.Empty;
+            if (MultiSection != null) MultiSection.DealFile = EventDealFile;
 
             C_HistoryLog.Log($"C_Event.CheckForDealFile - Event {EventIndex + 1}, {Files.Length} Deal file(s) found in {Folder}");
             return Files.Length > 0;
@@ -360,12 +361,10 @@ namespace Bridge_Scorer
                 Lines.Add($"\t\t\t<numberBoardSets>{Movement.NbrBrdSets}</numberBoardSets>");
                 List<string> Switches = Movement.Rounds.Where(r => r.TableConfigs.Any(t => t.Switched))
                                                        .Select(r => $"\t\t\t\t<round Nbr=\"{r.RoundNbr}\" Tables=\"{string.Join(",", r.TableConfigs.Where(t => t.Switched).Select(t => t.TableNbr))}\"/>").ToList();
-                if (Switches.Count > 0)
-                {
-                    Lines.Add("\t\t\t<arrowSwitch>");
-                    Lines.AddRange(Switches);
-                    Lines.Add("\t\t\t</arrowSwitch>");
-                }
+                // Every section has its block, so that a section's search never reaches the next one's
+                Lines.Add("\t\t\t<arrowSwitch>");
+                Lines.AddRange(Switches);
+                Lines.Add("\t\t\t</arrowSwitch>");
                 Lines.Add("\t\t</movement>");
 
                 // Players: number, name and id of each member, and direction
@@ -656,10 +655,12 @@ namespace Bridge_Scorer
             string Answer = await Http.ReceivePOSTResponse(Submission, S_Globals.RemoteRequestName[(int)S_Globals.RemoteRequestType.EBUSubmitResults]);
 
             int Failure = Answer.IndexOf("failure\":", StringComparison.OrdinalIgnoreCase);
+            // The error text runs from past 'failure":"' to 3 characters before "process_time", as the EBU replies
+            int End = Answer.IndexOf("process_time", StringComparison.OrdinalIgnoreCase) is int At and >= 0 ? At : Answer.Length + 3;
             if (Answer == string.Empty || Failure >= 0)
             {
                 C_HistoryLog.Log($"C_Event.UploadResultsEBU - Event {EventIndex + 1}, The EBU refused the results: {Answer}", true, false, Color.Red);
-                ShowMessage("The EBU refused the results" + Environment.NewLine + Environment.NewLine + (Failure >= 0 ? Answer.Substring(Failure + 9).Trim(' ', '"', '}') : "No reply"), MessageBoxIcon.Error);
+                ShowMessage("The EBU refused the results" + Environment.NewLine + Environment.NewLine + (Failure >= 0 ? Answer.Substring(Failure + 10, End - Failure - 13) : "No reply"), MessageBoxIcon.Error);
                 return EndEBUUpload(false);
             }
 

@@ -331,9 +331,9 @@ namespace Bridge_Scorer
                                 ErrorMsg = $"Unable to decode Table Number in line {rdCtr}";
                                 return -1;
                             }
-                            // Table movement lines for tables past NbrTables are skipped, so k
-                            // counts only the kept ones.
-                            if (j <= NbrTables)
+                            // Table movement lines past the first NbrTables are skipped, so k
+                            // counts only the kept ones; a saved movement's tables may not start at 1.
+                            if (k < NbrTables)
                             {
                                 k++;
                                 string nsMvt = words.Length >= 3 ? words[2].Replace("\"", "") : "";

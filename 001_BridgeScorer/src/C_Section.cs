@@ -19,9 +19,9 @@ namespace Bridge_Scorer
         /// A new section is Not_Started (also called New). StateName is indexed by these values,
         /// so the two must keep the same order.
         /// </summary>
-        public enum State { Not_Started, New = Not_Started, In_Progress, Finished, Saved, UnderReview, Corrected, Reviewed, Released, MultiSection, Hosting, Awaiting_Movement, Submitting, Wait_Submitting, Completed }
+        public enum State { Not_Started, New = Not_Started, In_Progress, Finished, Saved, UnderReview, Corrected, Reviewed, Released, MultiSection, Hosting }
 
-        public static string[] StateName = { "Not Started", "In Progress", "Finished", "Saved", "Under Review", "Corrected", "Reviewed", "Released", "Multi-section", "Hosting", "Awaiting Movement", "Submitting", "Waiting to Submit", "Completed" };
+        public static string[] StateName = { "Not Started", "In Progress", "Finished", "Saved", "Under Review", "Corrected", "Reviewed", "Released", "Multi-section", "Hosting" };
 
         public event PropertyChangedEventHandler PropertyChanged;
 

@@ -97,6 +97,12 @@ namespace Bridge_Scorer
         /// </summary>
         public static int URLTimeout { get; set; }                              // cf EBU_CONNECTION_TIMEOUT; for URL connections only
 
+        // Server and account that results are emailed through (TLS from the start on the port)
+        public static string? SmtpHost { get; set; }
+        public static int SmtpPort { get; set; }
+        public static string? SmtpUser { get; set; }
+        public static string? SmtpPassword { get; set; }
+
         /// <summary>
         /// Loaded from the setting's text by member name, so the stored text must spell a member
         /// exactly, including case.
@@ -229,6 +235,10 @@ namespace Bridge_Scorer
             DbReadInterval =        Properties.Settings.Default.AccessDBReadInterval;       // Read interval in ms for checking database
             ResultAccuracy =        Properties.Settings.Default.Decimals;                   // Results rounding to decimal places
             URLTimeout =            Properties.Settings.Default.RemoteServerTimeout;        // URL connection timeout; cf EBU_CONNECTION_TIMEOUT
+            SmtpHost =              Properties.Settings.Default.SmtpHost;
+            SmtpPort =              Properties.Settings.Default.SmtpPort;
+            SmtpUser =              Properties.Settings.Default.SmtpUser;
+            SmtpPassword =          Properties.Settings.Default.SmtpPassword;
             IsDeveloper =           Properties.Settings.Default.IsDeveloper;
 
             LocalPlayerDbFilename = Properties.Settings.Default.PlayerDbFileName;
@@ -310,10 +320,15 @@ namespace Bridge_Scorer
             Properties.Settings.Default.AnotherRRSProgramFile = OtherRRSProgram;
             Properties.Settings.Default.AnotherRRSDbVersion = OtherRRSDbVersion;
             Properties.Settings.Default.DatabaseDirectProgramName = DatabaseDirectProgram;
+            Properties.Settings.Default.DatabaseCreatorApp = DatabaseCreatorApp;
 
             Properties.Settings.Default.AccessDBReadInterval = DbReadInterval;
             Properties.Settings.Default.Decimals = ResultAccuracy;
             Properties.Settings.Default.RemoteServerTimeout = URLTimeout;
+            Properties.Settings.Default.SmtpHost = SmtpHost;
+            Properties.Settings.Default.SmtpPort = SmtpPort;
+            Properties.Settings.Default.SmtpUser = SmtpUser;
+            Properties.Settings.Default.SmtpPassword = SmtpPassword;
             Properties.Settings.Default.IsDeveloper = IsDeveloper;
 
             Properties.Settings.Default.BMateLeadEnter = LeadEnter;

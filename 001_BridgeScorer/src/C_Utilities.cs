@@ -320,7 +320,7 @@ public static class C_Utilities
         int BoardNbr = (int)ThisForm.NUD_Progress_Board.Value;
         // The row header holds the index of the result in the board's Results list. This means the
         // grid row order and the result order can differ.
-        int DGVRow = (int)ThisDataGridView.Rows[RowIndex].HeaderCell.Value;
+        int DGVRow = Convert.ToInt32(ThisDataGridView.Rows[RowIndex].HeaderCell.Value);
 
         C_Result CR = ThisForm.ThisSection.Boards.Find(x => BoardNbr == x.BoardNbr).Results[DGVRow];
         ThisForm.EditedResult = CR;

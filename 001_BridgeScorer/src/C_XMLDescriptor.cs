@@ -403,13 +403,13 @@ namespace Bridge_Scorer
 
  
         /// <summary>
-        /// The &lt;arrowSwitch&gt; block is searched for from the top of the file, not from the
-        /// section's start, and only the first movement of the section is updated.
+        /// The &lt;arrowSwitch&gt; block is searched for from the section's start, and only the first
+        /// movement of the section is updated.
         /// </summary>
         public bool ReadArrowSwitchData(C_Section ThisSection)
         {
             // See if there is any Arrows Switched data in Descriptor file
-            LineIndex = XMLLines.FindIndex(x => x.StartsWith("\t\t\t<arrowSwitch"));
+            LineIndex = XMLLines.FindIndex(ThisSection.XMLStartIndex, x => x.StartsWith("\t\t\t<arrowSwitch"));
             if (LineIndex != -1)
             {
                 LineIndex++;

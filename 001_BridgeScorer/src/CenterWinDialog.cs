@@ -25,7 +25,8 @@ namespace Bridge_Scorer
         public CenterWinDialog(Form owner)
         {
             mOwner = owner;
-            owner.BeginInvoke(new MethodInvoker(findDialog));
+            // Form.ActiveForm is null where no window is active (e.g. under Xvfb): nothing to centre on
+            owner?.BeginInvoke(new MethodInvoker(findDialog));
         }
 
         private void findDialog()

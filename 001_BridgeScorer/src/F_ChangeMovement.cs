@@ -667,7 +667,7 @@ public partial class F_ChangeMovement : Form {
                                 if (NbrWinnersInMvmt == NbrWinners) {
                                     string Folder = Environment.ExpandEnvironmentVariables(C_Settings.ProgramBaseFolder) + C_Settings.MovementLibSubFolder;
                                     C_AlternativeMvmt Mvmt = new() {
-                                        LibraryName        = libFolder.Remove(0, Folder.Length),
+                                        LibraryName        = libFolder.Remove(0, Folder.Length).TrimStart('/'),   // Mono joins the folder and its subfolder with a '/'
                                         LibraryDescription = header[0],
                                         FileNbr            = int.Parse(line[0]),
                                         MvmtName           = mvmtName,

@@ -65,9 +65,9 @@ partial class F_DisplayEmail : Form
 
             NewTabPage.Controls.Add(ResultsPicture);
 
-            // Reads from the stream's current position; GDI+ needs the stream kept open while the
-            // image is shown.
-            ResultsPicture.Image = System.Drawing.Image.FromStream(ResultImages[i]);
+            // Reads from the stream's current position. A copy is shown: under Mono a picture box
+            // draws nothing of a JPEG image as read.
+            ResultsPicture.Image = new Bitmap(System.Drawing.Image.FromStream(ResultImages[i]));
         }
     }
 

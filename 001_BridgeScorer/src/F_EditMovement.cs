@@ -52,6 +52,8 @@ namespace Bridge_Scorer
             {
                 Tssl_Hint.Visible = true;
                 Tb_LowestEWPair.Visible = false;
+                // Mono validates hidden boxes too when the form closes
+                Tb_LowestEWPair.CausesValidation = false;
                 L_LowestEWPair.Visible = false;
                 L_LowestPair.Text = "Lowest Pair Number";
             }

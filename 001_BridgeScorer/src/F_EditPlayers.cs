@@ -112,8 +112,7 @@ namespace Bridge_Scorer
         }
 
         /// <summary>
-        /// Puts back exactly what Load captured. This also runs from the Validating handler when
-        /// focus moves to Cancel.
+        /// Puts back exactly what Load captured.
         /// </summary>
         private void B_Cancel_Click(object sender, EventArgs e)
         {
@@ -164,12 +163,12 @@ namespace Bridge_Scorer
 
             C_HistoryLog.Log("F_EditPlayers.Tb_PairNbr_Validating - " + thisTextBox.Name + ":  " + thisTextBox.Text);
 
-            // When focus is heading to Cancel, validation is skipped and the row is restored
-            // instead. Without this, an invalid entry would show a warning and keep focus, and the
-            // dialog could not be cancelled.
+            // When focus is heading to Cancel, validation is skipped; Cancel's click restores the
+            // row. Without this, an invalid entry would show a warning and keep focus, and the
+            // dialog could not be cancelled. (Restoring from here re-entered on Mono, whose Close
+            // validates again.)
             if (ActiveControl == this.B_Cancel)
             {
-                B_Cancel_Click(thisTextBox, null);
                 return;
             }
 

@@ -141,12 +141,12 @@ namespace Bridge_Scorer
             this.DGV_Result.RowHeadersWidth = 65;
             this.DGV_Result.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
             this.DGV_Result.RowTemplate.DefaultCellStyle.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point,        ((byte)(0)));
-            this.DGV_Result.RowTemplate.Height = 20;
+            this.DGV_Result.RowTemplate.Height = 21;     // Mono draws no text of the 9.75pt row font in 20 pixels
             this.DGV_Result.RowTemplate.ReadOnly = true;
             this.DGV_Result.RowTemplate.Resizable = System.Windows.Forms.DataGridViewTriState.False;
             this.DGV_Result.ScrollBars = System.Windows.Forms.ScrollBars.None;
             this.DGV_Result.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.CellSelect;
-            this.DGV_Result.Size = new System.Drawing.Size(630, 62);
+            this.DGV_Result.Size = new System.Drawing.Size(630, 63);
             this.DGV_Result.TabIndex = 1;
             this.DGV_Result.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.DGV_Result_CellEnter);
             this.DGV_Result.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.DGV_Result_CellValidating);

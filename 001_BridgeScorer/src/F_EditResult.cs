@@ -1060,7 +1060,9 @@ namespace Bridge_Scorer
                 if (DGV_WeightedScore.Rows[i].Cells[1].Value != null)
                 {
                     string s                    = DGV_WeightedScore.Rows[i].Cells[1].Value.ToString().Replace("%", "");
-                    DGV_WeightedScore.Rows[i].Cells[1].Value = s + "%";
+                    // Mono raises CellValueChanged again even when the value is unchanged
+                    if (DGV_WeightedScore.Rows[i].Cells[1].Value.ToString() != s + "%")
+                        DGV_WeightedScore.Rows[i].Cells[1].Value = s + "%";
                 }
             }
         }

@@ -56,9 +56,8 @@ namespace Bridge_Scorer
                     UCS.ConfigureSectionControls();
                     UCS.CentreHeaders();
                     // SectionIndex is derived from the first character of the section letter
-                    // label: 'A' is 65, so 'A' gives 1, 'B' gives 2. This is one more than the
-                    // zero-based list index used elsewhere, so this value and Sections[...]
-                    // indexing do not line up.
+                    // label: 'A' is 65, so 'A' gives 1, 'B' gives 2. SetSectionIndex turns this
+                    // letter number into the index of that section in Sections.
                     ThisEvent.SetSectionIndex(UCS.L_SectionLetter.Text[0] - 64);
                 }
 
@@ -171,6 +170,7 @@ namespace Bridge_Scorer
             if ((ThisEvent.Status & C_Event.State.New) == C_Event.State.New)
             {
                 AddNewEvent();
+                if (IsDisposed) return;     // Closed: no movement suits its first section
                 Tb_EventName.Focus();
             }
             else if ((ThisEvent.Status & C_Event.State.Historic) == C_Event.State.Historic ||
@@ -209,6 +209,7 @@ namespace Bridge_Scorer
             ThisEvent.RRSInterfaceName();
 
             C_BridgeScorer.CurrentActiveForm = this;
+            float DeviceDpi = CreateGraphics().DpiX;   // Control.DeviceDpi does not exist under Mono
             C_HistoryLog.Log($"F_Event.F_Event_Shown - Device DPI: {DeviceDpi}", false);
             // DeviceDpi over 96 gives the display scaling. For example, 144 DPI / 96 = 1.5, logged
             // as "150 %".
@@ -1071,6 +1072,7 @@ namespace Bridge_Scorer
                         return;
                     }
                 }
+                Section.UserControl.SetupMissingPair();     // An odd number of pairs has a missing pair, players none
                 Section.UpdateSectionData();
                 Section.UserControl.DisplayMovement();
             }
@@ -1465,7 +1467,9 @@ namespace Bridge_Scorer
             JpegAttachment = JpegAttachment.Replace("  ", " ");
             try
             {
-                s.ResultsBitmap.Save(JpegAttachment, ImageFormat.Jpeg);
+                // Saved through a FileStream so the file is found where File.OpenRead looks for it
+                // (a file name given to Bitmap.Save bypasses Mono's mapping of backslash paths)
+                using (FileStream Jpeg = File.Create(JpegAttachment)) s.ResultsBitmap.Save(Jpeg, ImageFormat.Jpeg);
                 ResultsFile = File.OpenRead(JpegAttachment);
             }
             catch (Exception ex)
@@ -1678,9 +1682,9 @@ namespace Bridge_Scorer
 
             try
             {
-                // Port 465 with useSsl true opens TLS immediately rather than upgrading with
-                // STARTTLS.
-                await CnxtoMailSrvr.ConnectAsync("smtpout.secureserver.net", 465, true, CnxToken);
+                // useSsl true opens TLS immediately (as on port 465, the default) rather than
+                // upgrading with STARTTLS.
+                await CnxtoMailSrvr.ConnectAsync(C_Settings.SmtpHost, C_Settings.SmtpPort, true, CnxToken);
                 Ss_Progress.Text = "";
                 Event_StatusStrip.Update();
             }
@@ -1709,7 +1713,7 @@ namespace Bridge_Scorer
 
             try
             {
-                await CnxtoMailSrvr.AuthenticateAsync("results@scorer.example", "<SMTP_PASSWORD>", CnxToken);
+                await CnxtoMailSrvr.AuthenticateAsync(C_Settings.SmtpUser, C_Settings.SmtpPassword, CnxToken);
                 Ss_Progress.Text = "";
                 Event_StatusStrip.Update();
             }

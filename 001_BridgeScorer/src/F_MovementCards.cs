@@ -55,7 +55,7 @@ namespace Bridge_Scorer
             using StringFormat Centred = new() { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center };
 
             G.Clear(Color.White);
-            G.DrawString($"Section {ThisSection.Letter}  -  Table {Table + 1}", BoldFont, Brushes.Black, new RectangleF(0, 0, CardWidth, RowHeight), Centred);
+            G.DrawString($"Section {ThisSection.Letter}  -  Table {ThisMovement.MvmtLowestTable + Table}", BoldFont, Brushes.Black, new RectangleF(0, 0, CardWidth, RowHeight), Centred);
             for (int Row = 1; Row < NbrRows; Row++)
             {
                 for (int Col = 0; Col <= Heads.Length; Col++)
@@ -68,6 +68,8 @@ namespace Bridge_Scorer
                     G.DrawString(Text, Row == 1 ? BoldFont : CellFont, Brushes.Black, Cell, Centred);
                 }
             }
+            // Scaling up a small footer blends its edge into the rows above, unless clipped
+            G.SetClip(new Rectangle(0, NbrRows * RowHeight + 1, CardWidth, FooterHeight));
             G.DrawImage(Footer, 0, NbrRows * RowHeight + 1, CardWidth, FooterHeight);
             return Card;
         }

@@ -150,7 +150,8 @@ namespace Bridge_Scorer
 			// minimum.
 			int width = ((size.Width > 243) ? (size.Width + 77) : size.Width);
 			int height = ((size.Height > 44) ? (size.Height + 147) : size.Height);
-			base.Size = new Size(width, height);
+			// Mono does not hold the form to its MinimumSize, so the minimum is applied here
+			base.Size = new Size(Math.Max(width, MinimumSize.Width), Math.Max(height, MinimumSize.Height));
 			// Owner must be set (e.g. ShowDialog(owner)); with no owner this line throws, since
 			// Owner is null here.
 			base.Location = new Point(base.Owner.Location.X + (base.Owner.Width - base.Width) / 2, base.Owner.Location.Y + (base.Owner.Height - base.Height) / 2);

@@ -697,6 +697,7 @@ namespace Bridge_Scorer
 
 					// The row under the pointer is selected before the menu opens, so the menu
 					// actions work on the row that was clicked.
+					if (!hit.Item.Selected) Lv_Members.SelectedItems.Clear();	// as Windows does on a right click; Mono adds to the selection
 					hit.Item.Focused = true;
 					hit.Item.Selected = true;
 					hit.Item.EnsureVisible();

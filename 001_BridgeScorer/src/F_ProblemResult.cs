@@ -80,7 +80,7 @@ namespace Bridge_Scorer
             {
                 DGV_Results.Rows.Add();
                 // Row headers are hidden in the designer, so this index does not show.
-                DGV_Results.Rows[r].HeaderCell.Value = r;
+                DGV_Results.Rows[r].HeaderCell.Value = r.ToString();
                 DGV_Results.Rows[r].Cells["Col_Type"].Value = Round.ProblemResults[r].GetProblemType();
                 DGV_Results.Rows[r].Cells["Col_Table"].Value = Round.ProblemResults[r].Table;
                 // Any class other than Pairs is filled as Individual, and Col_N, Col_E, Col_S and

@@ -278,7 +278,7 @@ namespace Bridge_Scorer
 
               // The row header holds the result index as an int. Rows can be re-sorted after an
               // edit, so the same result is found again by this value, never by row position.
-              int ResultIndex                   = (int)DGV_Boards.Rows[e.RowIndex].HeaderCell.Value;
+              int ResultIndex                   = Convert.ToInt32(DGV_Boards.Rows[e.RowIndex].HeaderCell.Value);
               int CellIndex                     = e.ColumnIndex;
 
               // Double-click is unhooked while the modal editor is open so the grid cannot start a
@@ -320,7 +320,7 @@ namespace Bridge_Scorer
                                                if (Sender.Rows.Count > 0)
                                                {
                                                    foreach (DataGridViewRow Row in Sender.Rows)
-                                                   { if (ResultIndex == (int)Sender.Rows[Row.Index].HeaderCell.Value)
+                                                   { if (ResultIndex == Convert.ToInt32(Sender.Rows[Row.Index].HeaderCell.Value))
                                                      { Sender.CurrentCell = Sender[CellIndex, Row.Index];
                                                        // This calls the handler directly, so each Retry
                                                        // repeats the whole unhook, dialog and defer
@@ -331,6 +331,11 @@ namespace Bridge_Scorer
                                                    }
                                                }
                                                break;
+                                       }
+                                       // An accepted edit is shown on the board, here and in the combined view
+                                       if (RetryState == DialogResult.OK)
+                                       { ResultOwner?.ProgressForm?.UpdateBoardStatus(BoardNumber);
+                                         ThisEvent.MultiSection?.ProgressForm?.UpdateBoardStatus(BoardNumber);
                                        }
                                        SetUpTitleAndButtons(true);
                                        ThisEvent.EventForm.Text = ThisEvent.EventTitle();
@@ -397,7 +402,7 @@ namespace Bridge_Scorer
             }
             // The result index is captured before processing because ProcessEditedResult may
             // reorder rows.
-            int             ResultIndex                 = (int)Sender.Rows[e.RowIndex].HeaderCell.Value;
+            int             ResultIndex                 = Convert.ToInt32(Sender.Rows[e.RowIndex].HeaderCell.Value);
             C_HistoryLog.Log($"F_SectionInProgress.DGV_Boards_CellValueChanged - Event {ThisEvent.EventIndex + 1}, Section {ThisSection.Letter}, Row Index: {e.RowIndex},  Column Name: {DGV_Boards.Columns[e.ColumnIndex].Name},  New Value: '{Sender[e.ColumnIndex, e.RowIndex].Value}'");
             // Events are unhooked during processing so cell writes made by ProcessEditedResult are
             // not treated as user edits.
@@ -439,7 +444,7 @@ namespace Bridge_Scorer
                                        // The same result is found again by header value after the
                                        // possible re-sort, and the cursor stays on its column.
                                        foreach (DataGridViewRow  Row in Sender.Rows)
-                                       { if ((int)Sender.Rows[Row.Index].HeaderCell.Value == ResultIndex)
+                                       { if (Convert.ToInt32(Sender.Rows[Row.Index].HeaderCell.Value) == ResultIndex)
                                          { DataGridViewCell NewCurrentCell = Sender[Sender.CurrentCell.ColumnIndex, Row.Index];
                                            Sender.CurrentCell = NewCurrentCell;
                                            break;

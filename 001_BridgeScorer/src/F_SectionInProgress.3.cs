@@ -234,7 +234,8 @@ namespace Bridge_Scorer
       {
          DataGridView DGV_Boards = sender as DataGridView;
 
-         if (DGV_Boards == null)
+         // Mono also raises Enter when the grid's own editing control takes the focus
+         if (DGV_Boards == null || DGV_Boards.IsCurrentCellInEditMode)
          {
             return;
          }
@@ -403,6 +404,8 @@ namespace Bridge_Scorer
 
          C_HistoryLog.Log($"F_SectionInProgress.DGV_PlayerPairs_CellDoubleClick - Event {ThisEvent.EventIndex + 1} Section {ThisSection.Letter} {DGV_PlayerPairs.Name}[{c},{r}] {DGV_PlayerPairs[c, r].Value}");
 
+         // Mono has begun editing the cell double-clicked: ended later, its text would go back over the player chosen
+         DGV_PlayerPairs.EndEdit();
          // These handlers are detached while the dialog or lookup runs, so their changes to the
          // grid do not cause validation or a second double-click; they are attached again at the
          // end.

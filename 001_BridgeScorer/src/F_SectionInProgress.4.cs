@@ -20,6 +20,9 @@ namespace Bridge_Scorer
 {
     public partial class F_SectionInProgress : F_Bridge_Scorer
     {
+        // The text CellValidating accepted: Mono's grid puts it into the cell only after CellValidated
+        private string ValidatedText = string.Empty;
+
         private void DGV_PlayerPairs_CellValidated(object sender, DataGridViewCellEventArgs e)
 
         {
@@ -38,6 +41,12 @@ namespace Bridge_Scorer
             {
                 return;
             }
+            // Mono raises CellValidated before it puts the text into the cell, over what this writes: finish once it has
+            if (ThisDGV.IsCurrentCellInEditMode)
+            {
+                BeginInvoke(new Action(() => DGV_PlayerPairs_CellValidated(sender, e)));
+                return;
+            }
 
             // Avoid this method, Cell Validated, being triggered while it is still in progress by deactivating the delegates
 
@@ -54,7 +63,8 @@ namespace Bridge_Scorer
                 var _ = ThisDGV.Parent.Parent; // Tab page.
             }
 
-            CellValue = ThisDGV[e.ColumnIndex, e.RowIndex].Value == null ? string.Empty : ThisDGV[e.ColumnIndex, e.RowIndex].Value.ToString();
+            CellValue = ValidatedText;
+            ThisDGV[e.ColumnIndex, e.RowIndex].Value = CellValue;     // Mono may have refilled the grid from the teams since
             C_HistoryLog.Log($"F_SectionInProgress.DGV_PlayerPairs_CellValidated - Event {ThisEvent.EventIndex + 1},  Section {ThisSection.Letter}, RowIndex: {e.RowIndex}, Column Index: {e.ColumnIndex}, Cell Value: {CellValue}");
 
             // The semaphore guards the grid and team member writes shared with EditPlayer. It is
@@ -413,6 +423,7 @@ namespace Bridge_Scorer
             // IsUpdated is set even when the text is then rejected below, because a rejected edit
             // restores the old value and cancels.
             IsUpdated = true;
+            ValidatedText = NewText;
 
             if (e.ColumnIndex == 0 || e.ColumnIndex == 2)
             {

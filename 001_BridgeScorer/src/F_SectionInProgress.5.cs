@@ -408,13 +408,13 @@ namespace Bridge_Scorer {
 			// The header value is the row's original result index, so the current row can be found
 			// again after the rows are rebuilt and sorted.
 			if(DGV_Boards.CurrentCell!=null)
-				SaveHeader=(int)DGV_Boards.Rows[DGV_Boards.CurrentCellAddress.Y].HeaderCell.Value;
+				SaveHeader=Convert.ToInt32(DGV_Boards.Rows[DGV_Boards.CurrentCellAddress.Y].HeaderCell.Value);
 			DGV_Boards.Rows.Clear();
 			for(int Index=0; Index<ThisBoard.Results.Count; Index++) {
 				DGV_Boards.Rows.Add();
 				// Each row's header holds its index into Results, which stays valid after the sort
 				// below reorders the rows.
-				DGV_Boards.Rows[Index].HeaderCell.Value=Index;
+				DGV_Boards.Rows[Index].HeaderCell.Value=Index.ToString();   // Mono's row header holds text only
 				DGV_Boards.Rows[Index].ReadOnly=false;
 			}
 			for(int Index=0; Index<ThisBoard.Results.Count; Index++) {
@@ -460,7 +460,7 @@ namespace Bridge_Scorer {
 			DGV_Boards.Sort(DGV_Boards.Columns[0], ListSortDirection.Ascending);
 			if(SaveHeader>=0) {					// Restore the cell that was current before the refresh
 				foreach(DataGridViewRow Row in DGV_Boards.Rows) {
-					if((int)Row.HeaderCell.Value==SaveHeader) {
+					if(Convert.ToInt32(Row.HeaderCell.Value)==SaveHeader) {
 						DGV_Boards.CurrentCell=DGV_Boards[SaveColumn, Row.Index];
 						DGV_Boards.CurrentCell.Selected=true;
 						break;
@@ -510,8 +510,8 @@ namespace Bridge_Scorer {
 				B_Abort.Visible=true;
 				B_Abort.Enabled=true;
 				break;
-			case C_Section.State.Awaiting_Movement:
-			case C_Section.State.Submitting:
+			case C_Section.State.Finished:
+			case C_Section.State.Corrected:
 				B_End.Visible=true;
 				// Saving is blocked for an across-the-field multi-section event.
 				B_End.Enabled=(ThisEvent.MultiSection!=null && ThisEvent.AcrossTheField) ? false : true;
@@ -521,7 +521,7 @@ namespace Bridge_Scorer {
 				B_Abort.Visible=true;
 				B_Abort.Enabled=true;
 				break;
-			case C_Section.State.Wait_Submitting:
+			case C_Section.State.Saved:
 				B_End.Visible=false;
 				B_End.Enabled=false;
 				B_End.Text="&End";
@@ -530,7 +530,7 @@ namespace Bridge_Scorer {
 				B_Abort.Visible=true;
 				B_Abort.Enabled=true;
 				break;
-			case C_Section.State.Completed:
+			case C_Section.State.Reviewed:
 				B_End.Visible=false;
 				B_End.Enabled=false;
 				B_End.Text="&End";

@@ -11,6 +11,7 @@ namespace Bridge_Scorer
     {
         public void Tp_Boards_Enter(object sender, EventArgs e)
         {
+            if (DGV_Boards.IsCurrentCellInEditMode) return;     // Mono: focus moving into the grid's editing control
             string Mess = "F_SectionInProgress.Tp_Boards_Enter - Event " +
                 (ThisEvent.EventIndex + 1).ToString() + ", Section " + ThisSection.Letter + ", " +
                 "Board Nbr: " + ((int)NUD_Progress_Board.Value).ToString();

@@ -781,7 +781,6 @@ namespace Bridge_Scorer
             this.C_EW_Points.Width = 60;
             this.C_Status.HeaderText = "Status";
             this.C_Status.Name = "C_Status";
-            this.C_Status.ReadOnly = true;
             this.C_Status.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.C_Status.Width = 150;
             // 

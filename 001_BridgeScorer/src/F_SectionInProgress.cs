@@ -318,6 +318,9 @@ namespace Bridge_Scorer {
                     Tab_InProgress.TabPages.Remove(Tp_Results);
                 }
             }
+            // Mono leaves hidden the page that takes the place of a removed selected page
+            Tab_InProgress.SelectedTab.Hide();
+            Tab_InProgress.SelectedTab.Show();
             // Set up for the correct initial display
             if (ThisSection.Status == C_Section.State.MultiSection) {
                 ActiveControl = Tp_Boards;
@@ -527,7 +530,7 @@ namespace Bridge_Scorer {
                           ThisEvent.EventForm.Text = ThisEvent.EventTitle();
                     }
                 }
-                _ = SetForegroundWindow(Handle);
+                Activate();                                 // Not user32's SetForegroundWindow: Mono has no user32
                 if (C_Settings.ReportingSystem != S_Globals.ReportingSystem.Manual) {
                     if (ThisSection.Status != C_Section.State.MultiSection) {
                         // Task.Run puts LaunchRRS on a thread-pool thread, not the UI thread, so

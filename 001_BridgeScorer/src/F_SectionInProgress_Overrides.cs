@@ -76,9 +76,13 @@ public partial class F_SectionInProgress : F_Bridge_Scorer
 					WindowState = FormWindowState.Maximized;
 				}
 
+				// The window (what of it is on the screen) is copied from the screen: under Mono
+				// DrawToBitmap paints only the form's own background, none of its controls
 				ThisSection.ResultsBitmap = new Bitmap(Width, Height);
-				DrawToBitmap(ThisSection.ResultsBitmap,
-					new Rectangle(0, 0, ThisSection.ResultsBitmap.Width, ThisSection.ResultsBitmap.Height));
+				Refresh();
+				Rectangle OnScreen = Rectangle.Intersect(Bounds, Screen.FromControl(this).Bounds);
+				using (Graphics Picture = Graphics.FromImage(ThisSection.ResultsBitmap))
+					Picture.CopyFromScreen(OnScreen.Location, new Point(OnScreen.X - Left, OnScreen.Y - Top), OnScreen.Size);
 				C_HistoryLog.Log($"F_SectionInProgress.B_Abort_Click - Results Bitmap created for Event {ThisEvent.EventIndex + 1}, Section {ThisSection.Letter}", true, true, Color.Blue);
 			}
 		}

@@ -21,6 +21,14 @@ public partial class F_ViewMovement : Form
     ThisSection = ThisMovement.Section;
     IsEditable = isEditable;
     bUpdatingForm = false;
+    // Mono raises CellDoubleClick for cells only, so a double-click on a round's header is passed
+    // on as Windows passes it: column -1
+    if ( Type.GetType( "Mono.Runtime" ) != null )
+      DGV_MvmtDetails.MouseDoubleClick += ( s, e ) =>
+        {
+        if ( DGV_MvmtDetails.HitTest( e.X, e.Y ) is { Type: DataGridViewHitTestType.RowHeader } Hit )
+          DGV_MvmtDetails_CellDoubleClick( s, new DataGridViewCellEventArgs( -1, Hit.RowIndex ) );
+        };
     }
   //**************************************************************************
   //
@@ -42,7 +50,7 @@ public partial class F_ViewMovement : Form
         }
       else
         {
-        Sl_Hint.Text = "Select the 'Details' tab to edit the ThisMovement's settings";
+        Sl_Hint.Text = "Select the 'Details' tab to edit the Movement's settings";
         }
       }
     else
@@ -92,13 +100,13 @@ public partial class F_ViewMovement : Form
 
       using ( new CenterWinDialog( this ) )
         {
-        Result = MessageBox.Show( this, " Modified ThisMovement will be used but not saved",
+        Result = MessageBox.Show( this, " Modified Movement will be used but not saved",
                                         "Bridge Gem (" + S_Globals.VersionNumber + ")",
                                         MessageBoxButtons.OKCancel, MessageBoxIcon.Information );
         }
       if ( Result == DialogResult.OK )
         {
-        C_HistoryLog.Log("F_ViewMovement.B_Accept_Click - Modified ThisMovement will be used but not saved");
+        C_HistoryLog.Log("F_ViewMovement.B_Accept_Click - Modified Movement will be used but not saved");
         // Keeps only the edited copy as Movements[0], so the section plays the modified movement
         // for this session without writing the library.
         ApplyMovementEdit();
@@ -132,7 +140,7 @@ public partial class F_ViewMovement : Form
         }
       ThisMovement = ThisSection.Movements[0];
       SetupMovementForm( ThisMovement );
-      C_HistoryLog.Log("F_ViewMovement.B_Reject_Click - Edit of ThisMovement cancelled");
+      C_HistoryLog.Log("F_ViewMovement.B_Reject_Click - Edit of Movement cancelled");
 
       // Change buttons to OK
       B_Save.Visible = false;
@@ -229,7 +237,7 @@ public partial class F_ViewMovement : Form
           using ( new CenterWinDialog( this ) )
             {
             MessageBox.Show( this,
-                             "Modified Movements file saved\"\r\n\n" +
+                             "Modified Movements file saved\r\n\n" +
                              sMovementsPath,
                              "Bridge Gem (" + S_Globals.VersionNumber + ")", MessageBoxButtons.OK,
                              MessageBoxIcon.Information );
@@ -365,7 +373,7 @@ public partial class F_ViewMovement : Form
 
       foreach ( C_TableConfig TC in ThisMovement.Rounds[e.RowIndex].TableConfigs )
         {
-        if ( iCol == -1 || TC.TableNbr == iTable )
+        if ( e.ColumnIndex == -1 || TC.TableNbr == iTable )
           {
           TC.Switched = !TC.Switched;
           // For a whole-round toggle, iCol starts at -1, so it is recomputed for each table to
@@ -974,7 +982,7 @@ public partial class F_ViewMovement : Form
       using ( new CenterWinDialog( this ) )
         {
         MessageBox.Show( this,
-                         "Save, Accept or Cancel the Edits to the ThisMovement before Selecting another Tab",
+                         "Save, Accept or Cancel the Edits to the Movement before Selecting another Tab",
                          "Bridge Gem (" + S_Globals.VersionNumber + ")", MessageBoxButtons.OK,
                          MessageBoxIcon.Warning );
         }
@@ -997,7 +1005,7 @@ public partial class F_ViewMovement : Form
     if (IsEditable && ThisSection.Event.NbrWinners == 1)
       {
       Sl_Hint.Text = "Select the '" + tabPage2.Text +
-          "' tab to edit the ThisMovement's settings";
+          "' tab to edit the Movement's settings";
       Sl_Hint.ForeColor = Color.Blue;
       SS_MovementDetailsHint.Update();
       }

@@ -15,6 +15,9 @@ namespace Bridge_Scorer
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // Mono posts every await's continuation to one control, made on the first thread that makes a
+            // control: make it on this thread, which runs the main form, not on the splash thread that ends.
+            _ = new WindowsFormsSynchronizationContext();
             Thread SplashThread = new Thread(new ThreadStart(DisplaySplash));
             // Windows Forms needs an STA thread to run the splash form's own message loop.
             SplashThread.SetApartmentState(ApartmentState.STA);

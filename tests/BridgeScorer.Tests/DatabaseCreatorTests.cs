@@ -5,6 +5,7 @@ using Mono.Data.Sqlite;
 
 namespace BridgeScorer.Tests;
 
+[Collection("Construct Database Pipe")]   // one Database Creator at a time: the pipe name is fixed
 public class DatabaseCreatorTests
 {
     [Fact]

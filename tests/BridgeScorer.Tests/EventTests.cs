@@ -1,0 +1,222 @@
+using System.Reflection;
+using System.Xml.Linq;
+using Bridge_Scorer;
+
+// The forms of all tests share one Mono windowing system and the program's static lists: one test at a time
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace BridgeScorer.Tests;
+
+// Events made in F_Event with the shipped movement libraries, saved, reopened through F_Main's launch and exported
+public class EventTests : IDisposable
+{
+    private readonly string Dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), $"events{Guid.NewGuid():N}")).FullName + Path.DirectorySeparatorChar;
+    private readonly Form Main = new() { Name = "F_Main" };   // F_Event places itself by the main window
+
+    // The settings' own default libraries, UMS scale and folders under a folder of the test's
+    public EventTests()
+    {
+        var Settings = Bridge_Scorer.Properties.Settings.Default;
+        string Default(string Name) => (string)Settings.Properties[Name].DefaultValue;
+        Settings.Individual_LibName = Default("Individual_LibName");
+        C_Settings.EBU_UMS_Codes = Default("EBU_UMS_Scale");
+        C_Settings.ProgramBaseFolder = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/";
+        C_Settings.MovementLibSubFolder = "Movements\\";
+        C_Settings.UserBaseFolder = Dir;
+        (C_Settings.OneW_Mitchell, C_Settings.OneW_Favourites, C_Settings.ThreeQuarterHowell, C_Settings.Howell) =
+            (Default("OneW_Mitchell_LibName"), Default("OneW_Favourites_LibName"), Default("OneW_ThreeQuarter_Howell_LibName"), Default("OneW_Howell_LibName"));
+        (C_Settings.TwoW_Mitchell, C_Settings.TwoW_IncompleteMitchell, C_Settings.TwoW_ExtdMitchell, C_Settings.TwoW_Bowman) =
+            (Default("TwoW_Mitchells_LibName"), Default("TwoW_IncompleteMitchell_LibName"), Default("TwoW_Extended_Mitchell_LibName"), Default("TwoW_Bowman_LibName"));
+        Main.Show();
+    }
+
+    public void Dispose() => Main.Close();
+
+    // Opens an event window as the main window's Event menu does, adding the messages it showed to Boxes
+    private static C_Event Launch(C_Event.State State, string File, List<string> Boxes = null)
+    {
+        int Before = C_BridgeScorer.Events.Count;
+        using F_Main Opener = new();
+        _ = Opener.Handle;   // its error message is centred on it
+        List<string> Shown = WithMessageBoxes(() => typeof(F_Main).GetMethod("LaunchEvent", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Opener, [State, File]));
+        Boxes?.AddRange(Shown);
+        return C_BridgeScorer.Events.Count > Before ? C_BridgeScorer.Events.Last() : null;
+    }
+
+    // Runs an action that may show message boxes, closing each; returns their texts
+    private static List<string> WithMessageBoxes(Action Action)
+    {
+        List<string> Boxes = [];
+        using System.Windows.Forms.Timer Timer = new() { Interval = 100 };
+        Timer.Tick += (_, _) =>
+        {
+            foreach (Form Box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToList())
+            {
+                Boxes.Add((string)Box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Box));
+                Box.Close();
+            }
+        };
+        Timer.Start();
+        Action();
+        return Boxes;
+    }
+
+    // A new event of 7 pairs and 4 rounds a section, each scored as the section form does: every table plays
+    // 3NT by North, making one trick more at each higher table; the missing pair's tables are not played.
+    // It is saved and closed, and the event's outline and results are returned.
+    private (string, string, string) SavedEvent(int Sections)
+    {
+        C_Event Event = Launch(C_Event.State.New, null);
+        UC_SectionData First = Event.Sections[0].UserControl;
+        (First.NUD_NumberOfTeams.Value, First.NUD_NumberOfRounds.Value) = (7, 4);
+        Event.EventForm.NUD_NumberOfSections.Value = Sections;
+        (Event.EventName, Event.EventFileName) = ("Club Pairs", Dir + "Club Pairs.evnt");
+        foreach (C_Section Section in Event.Sections)
+        {
+            Assert.True(Section.CreateBoardList());
+            foreach (C_Team Team in Section.Teams)
+            {
+                Team.IsMissingPair = Team.TeamNbr == Section.MissingPairNbr && Team.IsNS == Section.IsNSMissing;
+                for (int m = 0; m < Team.TeamMembers.Count; m++) Team.TeamMembers[m].Name = $"Player {Team.TeamNbr}{"ab"[m]}";
+            }
+            foreach (C_Board Board in Section.Boards)
+            {
+                foreach (C_Result Result in Board.Results.Where(x => x.NS != Section.MissingPairNbr && x.EW != Section.MissingPairNbr))
+                {
+                    (Result.Bid, Result.By, Result.Tricks, Result.Status) = ("3NT", "N", (8 + Result.Table - Section.LowestTable).ToString(), C_Result.State.Good);
+                    Result.CalculateResultScore();
+                    Result.SetBoardScore();
+                    Result.AddResultToTeams(Section);
+                }
+                Board.CalculateBoardPoints();
+            }
+            Section.UpdateTeamPoints();
+        }
+        (string, string, string) Saved = (Event.EventFileName, string.Join("/", Event.Sections.Select(Outline)), string.Join("/", Event.Sections.Select(Results)));
+        Assert.Equal(string.Empty, Event.SaveEvent(false));
+        Event.EventForm.Close();
+        Assert.DoesNotContain(Event, C_BridgeScorer.Events);
+        return Saved;
+    }
+
+    [Fact]
+    public void ASavedEventReopensWithTheSameSectionsTeamsResultsAndArrowSwitches()
+    {
+        (string File, string Outlines, string Scores) = SavedEvent(2);
+
+        C_Event Read = Launch(C_Event.State.Historic, File);
+        try
+        {
+            Assert.Equal(("Club Pairs", 2, true), (Read.EventName, Read.Sections.Count, Read.AcrossTheField));
+            Assert.NotNull(Read.MultiSection);
+            foreach (C_Section Section in Read.Sections) Assert.True(Section.UpdateSectionLists(Read.EventForm));   // players and results
+            Assert.Equal(Outlines, string.Join("/", Read.Sections.Select(Outline)));
+            Assert.Contains("4 Table Share and Relay Mitchell (Arrow Switched)|4|True", Outlines);
+            Assert.Contains("|4:5,6,7,8|", Outlines);
+            Assert.Equal(Scores, string.Join("/", Read.Sections.Select(Results)));
+            Assert.Contains(" Good ", Scores);
+        }
+        finally
+        {
+            Read.EventForm.Close();
+        }
+    }
+
+    // A section's layout: movement, missing pair, arrow-switched tables by round, teams and players
+    private static string Outline(C_Section Section) => string.Join("|", [Section.ID, Section.Letter, Section.NbrTeams, Section.NbrRounds, Section.NbrBoards,
+        Section.Movements[0].MvmtName, Section.Movements[0].NbrTables, Section.MissingPair, Section.MissingPairTable, Section.IsNSMissing, Section.LowestTable, Section.LowestTeam,
+        .. Section.Movements[0].Rounds.Select(r => r.RoundNbr + ":" + string.Join(",", r.TableConfigs.Where(t => t.Switched).Select(t => t.TableNbr))),
+        .. Section.Teams.OrderBy(t => t.TeamNbr).Select(t => $"{t.TeamNbr} {t.IsNS} " + string.Join(" & ", t.TeamMembers.Select(m => m.Name)))]);
+
+    // A section's results, board by board, and the teams' totals
+    private static string Results(C_Section Section) => string.Join("|", [
+        .. Section.Boards.SelectMany(b => b.Results).Select(r => $"{r.Board} {r.Round} {r.Table} {r.NS}-{r.EW} {r.Bid} {r.By} {r.Tricks} {r.NSScore}/{r.EWScore} {r.Status} {r.PointsSets[0].NSMPs}"),
+        .. Section.Teams.OrderBy(t => t.TeamNbr).Select(t => $"{t.TeamNbr}: {t.TeamPointsSets[0].AdjustedMPs} {t.TeamPointsSets[0].Position}")]);
+
+    [Fact]
+    public void TheResultFileOfAScoredSectionHoldsItsPairsTotals()
+    {
+        (string Saved, _, string Scores) = SavedEvent(1);
+        C_Event Event = Launch(C_Event.State.Historic, Saved);
+        try
+        {
+            List<string> Boxes = WithMessageBoxes(() => ((ToolStripMenuItem)typeof(F_Event).GetField("resultFileToolStripMenuItem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Event.EventForm)).PerformClick());
+
+            string File = Dir + "Results\\Club Pairs USEBIO.xml";
+            Assert.Equal($"Results file successfully created{Environment.NewLine}{Environment.NewLine}{File}", Assert.Single(Boxes));
+            XElement Section = XDocument.Load(File.Replace('\\', Path.DirectorySeparatorChar)).Root.Element("EVENT").Element("SECTION");
+            C_Section Scored = Event.Sections[0];
+            Assert.Equal(Scored.Letter, (string)Section.Element("SECTION_ID"));
+            // the totals read back from the saved event; the missing pair is not listed
+            Assert.EndsWith(string.Join("|", Scored.Teams.OrderBy(t => t.TeamNbr).Select(t => $"{t.TeamNbr}: {t.TeamPointsSets[0].AdjustedMPs} {t.TeamPointsSets[0].Position}")), Scores);
+            Assert.Equal(Scored.Teams.Where(t => !t.IsMissingPair).OrderBy(t => t.TeamNbr).Select(t => (t.TeamNbr, Math.Round(t.TeamPointsSets[0].AdjustedMPs, 2), t.TeamPointsSets[0].Position)),
+                Section.Element("PARTICIPANTS").Elements("PAIR").Select(p => ((int)p.Element("PAIR_NUMBER"), (double)p.Element("TOTAL_SCORE"), (int)p.Element("PLACE"))).OrderBy(p => p.Item1));
+            Assert.Equal(Scored.Teams.Where(t => !t.IsMissingPair).SelectMany(t => t.TeamMembers).Select(m => m.Name).OrderBy(x => x),
+                Section.Descendants("PLAYER_NAME").Select(x => (string)x).OrderBy(x => x));
+            Assert.Equal(Scored.Boards.Sum(b => b.Results.Count(r => r.Status == C_Result.State.Good)), Section.Descendants("TRAVELLER_LINE").Count());
+        }
+        finally
+        {
+            Event.EventForm.Close();
+        }
+    }
+
+    [Fact]
+    public void TheRecommendedMovementIsTheShippedOneForTheSize()
+    {
+        C_Event Event = Launch(C_Event.State.New, null);
+        F_Event Form = Event.EventForm;
+        UC_SectionData Section = Event.Sections[0].UserControl;
+        string Shown() => Section.Tb_MvmtName.Text + (Section.Gb_MissingPair.Visible ? " (missing pair)" : "");
+        string Movement(int Teams, int Rounds)
+        {
+            (Section.NUD_NumberOfTeams.Value, Section.NUD_NumberOfRounds.Value) = (Teams, Rounds);
+            return Shown();
+        }
+        try
+        {
+            Assert.Equal("3 Table Mitchell (Arrow Switched)", Movement(6, 3));
+            Assert.Equal("4 Table Share and Relay Mitchell (Arrow Switched) (missing pair)", Movement(7, 4));
+            Assert.Equal("2 Table Howell", Movement(4, 3));                   // no Mitchell of 2 tables: the Howell library is next
+            Assert.Equal("3 Table Howell", Movement(6, 5));
+            Assert.Equal("Cannot recommend a Movement", Movement(20, 9));
+            Assert.False(Section.B_Start.Enabled);
+            Form.NUD_NumberOfWinners.Value = 2;
+            Assert.Equal("3 Table Mitchell", Movement(6, 3));
+            Form.NUD_NumberOfWinners.Value = 1;
+            Assert.Equal("4 Table Share and Relay Mitchell (Arrow Switched) (missing pair)", Movement(7, 4));
+            // players have no missing pair; back to pairs, the odd pair is missing again
+            Form.Cb_Class.SelectedIndex = (int)S_Globals.MovementClass.Individual;
+            Assert.Equal("Cannot recommend a Movement", Shown());
+            Form.Cb_Class.SelectedIndex = (int)S_Globals.MovementClass.Pairs;
+            Assert.Equal("4 Table Share and Relay Mitchell (Arrow Switched) (missing pair)", Shown());
+            Form.Cb_Class.SelectedIndex = (int)S_Globals.MovementClass.Individual;
+            Assert.Equal("2 Table Individual (8 players)", Movement(8, 7));
+        }
+        finally
+        {
+            Form.Close();
+        }
+    }
+
+    [Fact]
+    public void ANewEventIsNotOpenedWhenNoLibraryHoldsAMovementForItsSize()
+    {
+        C_Settings.OneW_Mitchell = C_Settings.ThreeQuarterHowell = C_Settings.Howell = C_Settings.OneW_Favourites;   // shipped empty
+        C_Settings.TwoW_Mitchell = C_Settings.TwoW_IncompleteMitchell = C_Settings.TwoW_ExtdMitchell = C_Settings.OneW_Favourites;
+        List<string> Boxes = [];
+
+        Assert.Null(Launch(C_Event.State.New, null, Boxes));
+        Assert.StartsWith("Unable to recommend a Movement for ", Assert.Single(Boxes));
+    }
+
+    [Fact]
+    public void AFileThatIsNotASavedEventIsNotOpened()
+    {
+        File.WriteAllLines(Dir + "notes.evnt", ["<?xml version=\"1.0\"?>", "<notes>", "</notes>"]);
+        List<string> Boxes = [];
+
+        Assert.Null(Launch(C_Event.State.Historic, Dir + "notes.evnt", Boxes));
+        Assert.StartsWith($"Unable to open the Event file '{Dir}notes.evnt'", Assert.Single(Boxes));
+    }
+}
