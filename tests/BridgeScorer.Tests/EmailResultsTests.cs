@@ -16,12 +16,12 @@ public class EmailResultsTests : IDisposable
     private readonly string Dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), $"email{Guid.NewGuid():N}")).FullName;
     private readonly List<string> TrustFiles = [];
     private Process StandIn;
+    private C_Event Event;
 
     [Fact]
     public void EmailResultsSendsOneMessageWithThePlayersInBccAndAPictureASection()
     {
-        C_Event Event = TwoSectionEvent();
-        (List<string> Preview, List<string> Boxes) = EmailResults(Event, StartStandIn("secret"), "secret");
+        (List<string> Preview, List<string> Boxes) = EmailResults(TwoSectionEvent(), StartStandIn("secret"), "secret");
 
         Assert.Equal(["Results have been emailed to Players"], Boxes);
         // Section A's picture is red, B's blue: each shows on its own tab and goes in its own attachment
@@ -65,10 +65,10 @@ public class EmailResultsTests : IDisposable
 
     // A saved event of two sections, each with its results picture and two pairs whose players are in the
     // player database with an email address
-    private static C_Event TwoSectionEvent()
+    private C_Event TwoSectionEvent()
     {
         C_PlayerDatabase.pDatabase = [];
-        C_Event Event = new() { Status = C_Event.State.Historic, EventName = "Club Pairs", AcrossTheField = false, MultiSection = new C_Section(out _) { ID = 1000, Letter = "Across the Field" } };
+        Event = new() { Status = C_Event.State.Historic, EventName = "Club Pairs", AcrossTheField = false, MultiSection = new C_Section(out _) { ID = 1000, Letter = "Across the Field" } };
         int Player = 0;
         foreach (string Letter in new[] { "A", "B" })
         {
@@ -208,6 +208,8 @@ public class EmailResultsTests : IDisposable
     public void Dispose()
     {
         if (StandIn != null && !StandIn.HasExited) StandIn.Kill();
+        C_PlayerDatabase.pDatabase = [];
+        foreach (C_Section Section in Event.Sections.Append(Event.MultiSection)) C_BridgeScorer.Sections.Remove(Section);
         foreach (string File in TrustFiles) System.IO.File.Delete(File);
         Directory.Delete(Dir, true);
     }
