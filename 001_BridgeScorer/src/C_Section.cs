@@ -345,6 +345,17 @@ namespace Bridge_Scorer
                 return false;
             }
 
+            ScoreResults();
+            UpdateTeamPoints();
+            return true;
+        }
+
+        /// <summary>
+        /// Each result is rescored and added to its teams before the board's points are worked
+        /// out. Missing results are scored but left out of team totals.
+        /// </summary>
+        public void ScoreResults()
+        {
             foreach (C_Board Board in Boards)
             {
                 foreach (C_Result Result in Board.Results)
@@ -358,8 +369,6 @@ namespace Bridge_Scorer
                 }
                 Board.CalculateBoardPoints();
             }
-            UpdateTeamPoints();
-            return true;
         }
 
         /// <summary>

@@ -331,21 +331,7 @@ public partial class F_SectionInProgress : F_Bridge_Scorer
 
 		if (ThisEvent.XMLDescriptor.ReadResults(ThisSection))
 		{
-			// Each result is rescored and added to its teams before the board's points are worked
-			// out. Missing results are scored but left out of team totals.
-			foreach (C_Board board in ThisSection.Boards)
-			{
-				foreach (C_Result result in board.Results)
-				{
-					result.CalculateResultScore();
-					result.SetBoardScore();
-					if (result.Status != C_Result.State.NotPlayed)
-					{
-						result.AddResultToTeams(ThisSection);
-					}
-				}
-				board.CalculateBoardPoints();
-			}
+			ThisSection.ScoreResults();
 		}
 
 		else
