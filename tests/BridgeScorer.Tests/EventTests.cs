@@ -19,6 +19,7 @@ public class EventTests : IDisposable
         var Settings = Bridge_Scorer.Properties.Settings.Default;
         string Default(string Name) => (string)Settings.Properties[Name].DefaultValue;
         Settings.Individual_LibName = Default("Individual_LibName");
+        (Settings.NbrWinners, Settings.BoardsPerSet) = (1, 2);   // a new event's winners and its sections' boards a round
         C_Settings.EBU_UMS_Codes = Default("EBU_UMS_Scale");
         C_Settings.ProgramBaseFolder = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/";
         C_Settings.MovementLibSubFolder = "Movements\\";

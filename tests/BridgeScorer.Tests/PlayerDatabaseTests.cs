@@ -122,7 +122,9 @@ public class PlayerDatabaseTests : IDisposable
         Seed(("Anne", S_Globals.ClubMemberState.Member), ("Bob", S_Globals.ClubMemberState.Visitor));
         (pDatabase[0].ebu, pDatabase[1].ebu) = (1001, 1002);
         (C_Settings.ProgramBaseFolder, C_Settings.MovementLibSubFolder) = (AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/", "Movements/");   // the shipped libraries
-        (C_Settings.ReportingSystem, C_Settings.PlayerIdMethod) = (S_Globals.ReportingSystem.Manual, "EBU Number");
+        C_Settings.PlayerIdMethod = "EBU Number";
+        string Saved = Bridge_Scorer.Properties.Settings.Default.ReportingSystem;
+        Bridge_Scorer.Properties.Settings.Default.ReportingSystem = "Manual";   // a new event takes it from the saved settings
         string[] Seats = null;
         OnUi(() =>
         {
@@ -162,6 +164,7 @@ public class PlayerDatabaseTests : IDisposable
                 .. Section.Teams.Where(t => t.TeamNbr <= 2).Select(t => string.Join("|", t.TeamMembers.Select(m => $"{m.Name} {m.EBUNbr}")))];
             Section.Event.EventForm.Close();
         });
+        Bridge_Scorer.Properties.Settings.Default.ReportingSystem = Saved;
         Assert.Equal(["Bob Player|1002||", "Anne Player|1001|Bob Player|1002", "Bob Player 1002| 0", "Anne Player 1001|Bob Player 1002"], Seats);
     }
 

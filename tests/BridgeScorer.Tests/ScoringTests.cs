@@ -98,7 +98,9 @@ public class ScoringTests
         string Default(string Name) => (string)Bridge_Scorer.Properties.Settings.Default.Properties[Name].DefaultValue;
         (C_Settings.OneW_Mitchell, C_Settings.OneW_Favourites, C_Settings.ThreeQuarterHowell, C_Settings.Howell) =
             (Default("OneW_Mitchell_LibName"), Default("OneW_Favourites_LibName"), Default("OneW_ThreeQuarter_Howell_LibName"), Default("OneW_Howell_LibName"));
-        (C_Settings.ReportingSystem, C_Settings.EBU_UMS_Codes) = (S_Globals.ReportingSystem.Manual, Default("EBU_UMS_Scale"));
+        string Saved = Bridge_Scorer.Properties.Settings.Default.ReportingSystem;
+        // a new event takes its reporting system from the saved settings
+        (Bridge_Scorer.Properties.Settings.Default.ReportingSystem, C_Settings.EBU_UMS_Codes) = ("Manual", Default("EBU_UMS_Scale"));
         using Form Main = new() { Name = "F_Main" };
         Main.Show();
         using F_Main Opener = new();
@@ -152,6 +154,7 @@ public class ScoringTests
             Section.AbortSection();
             Form.Close();
             WithMessageBoxes(() => Event.EventForm.Close());
+            Bridge_Scorer.Properties.Settings.Default.ReportingSystem = Saved;
         }
     }
 }

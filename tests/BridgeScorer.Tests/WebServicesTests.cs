@@ -40,12 +40,13 @@ public class WebServicesTests : IDisposable
         // The settings a user points at the stand-in and the club's accounts (user.config), then the main window
         // loads them as at the program's start
         string Host = $"http://127.0.0.1:{Port}";
+        foreach (string Name in new[] { "NextEBUSIMId", "NextEBUSIMDate", "NextEBUSIMDesc" }) Before[Name] = Settings[Name];   // the start saves the SIM found
         Point(new()
         {
             ["EBUAPIURL"] = Host + "/members/api-3.1/", ["EBUGetSIMsURL"] = Host + "/members/api-3.1/sims",
             ["EBUParseURL"] = Host + "/members/api/p2p/parse-usebio-1.1.php", ["BridgewebsURL"] = Host + "/cgi-bin/bwx/api.cgi?club=",
             ["EBUClubId"] = "00001234", ["EBUPword"] = "secret", ["BridgewebsClubName"] = "anytown", ["BridgewebsPword"] = "secret",
-            ["BridgewebsUploadDealFiles"] = true, ["PlayerIdMethod"] = "EBU Number", ["ReportingSystem"] = "Manual", ["IsDeveloper"] = false,
+            ["BridgewebsUploadDealFiles"] = true, ["PlayerIdMethod"] = "EBU Number", ["ReportingSystem"] = "Manual", ["IsDeveloper"] = false, ["NbrWinners"] = 1, ["BoardsPerSet"] = 2,
             ["UserBaseFolderPath"] = Dir, ["MovementLibraryFolder"] = "Movements\\",
             ["ProgramBaseFolderPath"] = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar,
         });

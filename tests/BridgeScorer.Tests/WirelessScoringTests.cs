@@ -15,6 +15,7 @@ public class WirelessScoringTests
     {
         string folder = Path.Combine(Path.GetTempPath(), $"wireless{Guid.NewGuid():N}") + Path.DirectorySeparatorChar;
         Directory.CreateDirectory(folder + "Bridgemate Interface");
+        Bridge_Scorer.Properties.Settings.Default.BridgemateInterfaceSubFolder = "Bridgemate Interface\\";
         C_Settings.UserBaseFolder = folder;
         C_Settings.ReportingSystem = S_Globals.ReportingSystem.Bridgemate;
         C_Settings.DatabaseCreatorApp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DatabaseCreator.exe");
