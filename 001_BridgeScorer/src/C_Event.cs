@@ -271,7 +271,7 @@ namespace Bridge_Scorer
             }
             if (MultiSection != null && AcrossTheField)
             {
-                MstrPntSchemas[MultiSection] = MstrPntSchema(Base, Sections.SelectMany(x => x.Teams).ToList());
+                MstrPntSchemas[MultiSection] = MstrPntSchema(Base, Sections.Where(x => x.Status != C_Section.State.MultiSection && x.Boards.Count > 0).SelectMany(x => x.Teams).ToList());
             }
         }
 

@@ -1647,7 +1647,7 @@ namespace Bridge_Scorer
             {
                 Text = "Dear Players" + Environment.NewLine
                 + $"Please find attached the results of {C_Settings.ClubName}'s {ThisEvent.EventName} Event which "
-                + $"started at {ThisEvent.EventDate.ToString("hh:mm")} " + $"on {ThisEvent.EventDate.ToString("dd-MMM-yyyy")} "
+                + $"started at {ThisEvent.EventDate.ToString("HH:mm")} " + $"on {ThisEvent.EventDate.ToString("dd-MMM-yyyy")} "
                 + Environment.NewLine + Environment.NewLine
                 + "Thank you for using Bridge Gem" + Environment.NewLine
                 + "results@scorer.example"
@@ -2107,7 +2107,7 @@ namespace Bridge_Scorer
                     if ((int)Section.Status != 0 && Section.Status != C_Section.State.Reviewed) ConfigureMultisectionButtons = true;  // Enable the 'View' button if any section is neither 'Not Started' nor 'Reviewed'
 
                     // Always Use NS Pairs -- EW Pairs always = NS Pairs + No. of tables
-                    if (Section.Movements[0].MvmtName != "Unable to recommend a Movement")
+                    if (Section.Movements[0].MvmtName != "Cannot recommend a Movement")
                     {
                         if ((int)ThisEvent.Class == 0)
                         {
