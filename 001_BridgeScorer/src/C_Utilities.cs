@@ -266,7 +266,12 @@ public static class C_Utilities
             }
         }
 
-        if (!AlreadyRunning)
+        // Mono's X11 driver takes one UI thread only: there the log is shown on this one
+        if (!AlreadyRunning && Type.GetType("Mono.Runtime") != null)
+        {
+            new F_HistoryLog().Show();
+        }
+        else if (!AlreadyRunning)
         {
             Thread Worker = new(StartHistoryLog);
             Worker.SetApartmentState(ApartmentState.STA);

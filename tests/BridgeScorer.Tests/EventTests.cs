@@ -72,32 +72,63 @@ public class EventTests : IDisposable
         (First.NUD_NumberOfTeams.Value, First.NUD_NumberOfRounds.Value) = (7, 4);
         Event.EventForm.NUD_NumberOfSections.Value = Sections;
         (Event.EventName, Event.EventFileName) = ("Club Pairs", Dir + "Club Pairs.evnt");
-        foreach (C_Section Section in Event.Sections)
-        {
-            Assert.True(Section.CreateBoardList());
-            foreach (C_Team Team in Section.Teams)
-            {
-                Team.IsMissingPair = Team.TeamNbr == Section.MissingPairNbr && Team.IsNS == Section.IsNSMissing;
-                for (int m = 0; m < Team.TeamMembers.Count; m++) Team.TeamMembers[m].Name = $"Player {Team.TeamNbr}{"ab"[m]}";
-            }
-            foreach (C_Board Board in Section.Boards)
-            {
-                foreach (C_Result Result in Board.Results.Where(x => x.NS != Section.MissingPairNbr && x.EW != Section.MissingPairNbr))
-                {
-                    (Result.Bid, Result.By, Result.Tricks, Result.Status) = ("3NT", "N", (8 + Result.Table - Section.LowestTable).ToString(), C_Result.State.Good);
-                    Result.CalculateResultScore();
-                    Result.SetBoardScore();
-                    Result.AddResultToTeams(Section);
-                }
-                Board.CalculateBoardPoints();
-            }
-            Section.UpdateTeamPoints();
-        }
+        foreach (C_Section Section in Event.Sections) Play(Section);
         (string, string, string) Saved = (Event.EventFileName, string.Join("/", Event.Sections.Select(Outline)), string.Join("/", Event.Sections.Select(Results)));
         Assert.Equal(string.Empty, Event.SaveEvent(false));
         Event.EventForm.Close();
         Assert.DoesNotContain(Event, C_BridgeScorer.Events);
         return Saved;
+    }
+
+    private static void Play(C_Section Section)
+    {
+        Assert.True(Section.CreateBoardList());
+        foreach (C_Team Team in Section.Teams)
+        {
+            Team.IsMissingPair = Team.TeamNbr == Section.MissingPairNbr && Team.IsNS == Section.IsNSMissing;
+            for (int m = 0; m < Team.TeamMembers.Count; m++) Team.TeamMembers[m].Name = $"Player {Team.TeamNbr}{"ab"[m]}";
+        }
+        foreach (C_Board Board in Section.Boards)
+        {
+            foreach (C_Result Result in Board.Results.Where(x => x.NS != Section.MissingPairNbr && x.EW != Section.MissingPairNbr))
+            {
+                (Result.Bid, Result.By, Result.Tricks, Result.Status) = ("3NT", "N", (8 + Result.Table - Section.LowestTable).ToString(), C_Result.State.Good);
+                Result.CalculateResultScore();
+                Result.SetBoardScore();
+                Result.AddResultToTeams(Section);
+            }
+            Board.CalculateBoardPoints();
+        }
+        Section.UpdateTeamPoints();
+    }
+
+    // Across the field the master points go by the pairs of the sections played: an aborted section's pairs are no part of the field
+    [Fact]
+    public void TheCombinedViewPaysMasterPointsForTheFieldOfTheSectionsPlayed()
+    {
+        C_Settings.EbuStatus = "Club";
+        C_Event Event = Launch(C_Event.State.New, null);
+        try
+        {
+            for (int Sections = 2; Sections <= 3; Sections++) Event.EventForm.NUD_NumberOfSections.Value = Sections;   // 6 pairs a section
+            foreach (C_Section Section in Event.Sections.Take(2))
+            {
+                Play(Section);
+                Section.Status = C_Section.State.Finished;
+            }
+            C_Section Aborted = Event.Sections[2];
+            Assert.True(Aborted.CreateBoardList());
+            Aborted.Status = C_Section.State.Finished;
+            Aborted.AbortSection();
+            Event.UpdateMultiSectionLists();
+            Event.UpdateMstrPntSchemas();
+            // 12 pairs, 6 points a pair for first at club status, the top third paid in equal steps
+            Assert.Equal([72, 54, 36, 18], Event.MstrPntSchemas[Event.MultiSection]);
+        }
+        finally
+        {
+            WithMessageBoxes(() => Event.EventForm.Close());
+        }
     }
 
     [Fact]
