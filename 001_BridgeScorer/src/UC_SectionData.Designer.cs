@@ -586,6 +586,14 @@ namespace Bridge_Scorer
             DisplayMovement();
         }
 
+        //  Mono's NumericUpDown drops every other number typed over the last (its ChangingText flag stays set after a commit), so commit the number shown
+        private void NUD_Validating(object sender, CancelEventArgs e)
+        {
+            NumericUpDown nudSender = sender as NumericUpDown;
+            if (decimal.TryParse(nudSender.Text, out decimal shown) && shown != nudSender.Value)
+                nudSender.Value = Math.Max(nudSender.Minimum, Math.Min(nudSender.Maximum, shown));
+        }
+
         private void NUD_SelectAll(Object sender, EventArgs e)
         {
             NumericUpDown nudSender = sender as NumericUpDown;
@@ -994,6 +1002,7 @@ namespace Bridge_Scorer
             this.NUD_NumberOfTeams.KeyDown += new System.Windows.Forms.KeyEventHandler(this.NUD_KeyDown);
             this.NUD_NumberOfTeams.KeyUp += new System.Windows.Forms.KeyEventHandler(this.NUD_KeyUp);
             this.NUD_NumberOfTeams.MouseUp += new System.Windows.Forms.MouseEventHandler(this.NUD_SelectAll);
+            this.NUD_NumberOfTeams.Validating += new System.ComponentModel.CancelEventHandler(this.NUD_Validating);
             // 
             // B_Remove
             // 
@@ -1223,6 +1232,7 @@ namespace Bridge_Scorer
             this.NUD_NumberOfRounds.KeyDown += new System.Windows.Forms.KeyEventHandler(this.NUD_KeyDown);
             this.NUD_NumberOfRounds.KeyUp += new System.Windows.Forms.KeyEventHandler(this.NUD_KeyUp);
             this.NUD_NumberOfRounds.MouseUp += new System.Windows.Forms.MouseEventHandler(this.NUD_SelectAll);
+            this.NUD_NumberOfRounds.Validating += new System.ComponentModel.CancelEventHandler(this.NUD_Validating);
             // 
             // NUD_BoardsPerRound
             // 
@@ -1240,6 +1250,7 @@ namespace Bridge_Scorer
             this.NUD_BoardsPerRound.KeyDown += new System.Windows.Forms.KeyEventHandler(this.NUD_KeyDown);
             this.NUD_BoardsPerRound.KeyUp += new System.Windows.Forms.KeyEventHandler(this.NUD_KeyUp);
             this.NUD_BoardsPerRound.MouseUp += new System.Windows.Forms.MouseEventHandler(this.NUD_SelectAll);
+            this.NUD_BoardsPerRound.Validating += new System.ComponentModel.CancelEventHandler(this.NUD_Validating);
             this.NUD_BoardsPerRound.Validating += new System.ComponentModel.CancelEventHandler(this.NUD_BoardsPerRound_Validating);
             // 
             // UC_SectionData
