@@ -166,8 +166,8 @@ namespace Bridge_Scorer
             // When focus is heading to Cancel, validation is skipped; Cancel's click restores the
             // row. Without this, an invalid entry would show a warning and keep focus, and the
             // dialog could not be cancelled. (Restoring from here re-entered on Mono, whose Close
-            // validates again.)
-            if (ActiveControl == this.B_Cancel)
+            // validates again, the hidden South and West boxes of a pairs event too: they are skipped.)
+            if (ActiveControl == this.B_Cancel || !thisTextBox.Visible)
             {
                 return;
             }

@@ -61,7 +61,7 @@ namespace Bridge_Scorer
                     C_HistoryLog.Log("F_SectionInProgress.Tp_Boards_Enter - Section " + ThisSection.Letter + ", Current Cell " + DGV_Boards.CurrentCellAddress + " Releasing Boards' Mutex", true, false, Color.Olive);
                     Mut_Board.ReleaseMutex();
 
-                    EditCtrl.TextChanged -= new EventHandler(EditCtrl_TextChanged);
+                    EditCtrl?.TextChanged -= new EventHandler(EditCtrl_TextChanged);
                     C_HistoryLog.Log("F_SectionInProgress.Tp_Boards_Enter - Unsubscribed from Editing Control Text Changed event", true, true, Color.Red);
 
                     EditTimer.Enabled = false;

@@ -464,6 +464,10 @@ namespace Bridge_Scorer
 
         public void MissingPair_Changed(object sender, EventArgs e)
         {
+            // Mono's Form.Close validates every box, the hidden, empty one of a section with no missing pair too
+            if (!ThisSection.MissingPair)
+                return;
+
             Tb_MissingPairTable.Validating -= Tb_MissingPairTable_Validating;
             Tb_MissingPairTable.Validated -= MissingPair_Changed;
             Rb_N.CheckedChanged -= MissingPair_Changed;

@@ -231,6 +231,22 @@ public class EventTests : IDisposable
         }
     }
 
+    // Closing validates the section's boxes, the hidden missing-pair table of an even number of pairs too
+    [Fact]
+    public void EndEventClosesAnEventWithOrWithoutAMissingPair()
+    {
+        foreach (int Pairs in new[] { 6, 5 })
+        {
+            C_Event Event = Launch(C_Event.State.New, null);
+            Event.Sections[0].UserControl.NUD_NumberOfTeams.Value = Pairs;
+            Assert.Equal(Pairs % 2 == 1, Event.Sections[0].MissingPair);
+            Assert.Empty(WithMessageBoxes(() => ((Button)Event.EventForm.Controls.Find("B_EndEvent", true)[0]).PerformClick()));
+            Assert.True(Event.EventForm.IsDisposed);
+            Assert.DoesNotContain(Event, C_BridgeScorer.Events);
+            Assert.NotNull(Application.OpenForms["F_Main"]);   // the program goes on
+        }
+    }
+
     [Fact]
     public void ANewEventIsNotOpenedWhenNoLibraryHoldsAMovementForItsSize()
     {

@@ -148,6 +148,17 @@ public class ScoringTests
                 .ToDictionary(x => Convert.ToInt32(x.Cells["PairNumber"].Value), x => Convert.ToString(x.Cells["Position"].Value));
             // the EW pair that beat both 420s first, the two 420 NS pairs second equal, ...
             Assert.Equal(["1", "2", "2", "4", "4", "6"], new[] { Board[2].EW, Board[0].NS, Board[1].NS, Board[0].EW, Board[1].EW, Board[2].NS }.Select(x => Ranking[x]));
+
+            // another pair typed into a result's NS cell: the pairs dialog's OK moves the result there, with no message
+            Form.Tab_InProgress.SelectedTab = Form.Tab_InProgress.TabPages["Tp_Boards"];
+            Application.DoEvents();
+            C_Result Moved = Board.Single(x => Convert.ToString(x.NS) == Convert.ToString(Grid["C_NS", 0].Value));
+            int NewNS = Board.First(x => x != Moved).NS;   // a NS pair of another table
+            using System.Windows.Forms.Timer Ok = new() { Interval = 100 };
+            Ok.Tick += (_, _) => (Application.OpenForms["F_EditPlayers"]?.Controls["B_OK"] as Button)?.PerformClick();
+            Ok.Start();
+            Assert.Empty(WithMessageBoxes(() => Type(0, "C_NS", NewNS.ToString())));
+            Assert.Equal(NewNS, Moved.NS);
         }
         finally
         {
