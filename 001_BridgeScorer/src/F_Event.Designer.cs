@@ -157,6 +157,7 @@ namespace Bridge_Scorer
             this.NUD_NumberOfSections.ValueChanged += new System.EventHandler(this.NUD_NumberOfSections_ValueChanged);
             this.NUD_NumberOfSections.Enter += new System.EventHandler(this.NUD_SelectAll);
             this.NUD_NumberOfSections.MouseUp += new System.Windows.Forms.MouseEventHandler(this.NUD_SelectAll);
+            this.NUD_NumberOfSections.Validating += new System.ComponentModel.CancelEventHandler(UC_SectionData.NUD_Validating);
             // 
             // L_NumberOfSections
             // 
@@ -379,6 +380,7 @@ namespace Bridge_Scorer
             this.NUD_NumberOfWinners.ValueChanged += new System.EventHandler(this.NUD_NumberOfWinners_ValueChanged);
             this.NUD_NumberOfWinners.Enter += new System.EventHandler(this.NUD_SelectAll);
             this.NUD_NumberOfWinners.MouseUp += new System.Windows.Forms.MouseEventHandler(this.NUD_SelectAll);
+            this.NUD_NumberOfWinners.Validating += new System.ComponentModel.CancelEventHandler(UC_SectionData.NUD_Validating);
             // 
             // L_NumberOfWinners
             // 

@@ -591,7 +591,7 @@ namespace Bridge_Scorer
         }
 
         //  Mono's NumericUpDown drops every other number typed over the last (its ChangingText flag stays set after a commit), so commit the number shown
-        private void NUD_Validating(object sender, CancelEventArgs e)
+        public static void NUD_Validating(object sender, CancelEventArgs e)
         {
             NumericUpDown nudSender = sender as NumericUpDown;
             if (decimal.TryParse(nudSender.Text, out decimal shown) && shown != nudSender.Value)
@@ -1006,7 +1006,7 @@ namespace Bridge_Scorer
             this.NUD_NumberOfTeams.KeyDown += new System.Windows.Forms.KeyEventHandler(this.NUD_KeyDown);
             this.NUD_NumberOfTeams.KeyUp += new System.Windows.Forms.KeyEventHandler(this.NUD_KeyUp);
             this.NUD_NumberOfTeams.MouseUp += new System.Windows.Forms.MouseEventHandler(this.NUD_SelectAll);
-            this.NUD_NumberOfTeams.Validating += new System.ComponentModel.CancelEventHandler(this.NUD_Validating);
+            this.NUD_NumberOfTeams.Validating += new System.ComponentModel.CancelEventHandler(NUD_Validating);
             // 
             // B_Remove
             // 
@@ -1236,7 +1236,7 @@ namespace Bridge_Scorer
             this.NUD_NumberOfRounds.KeyDown += new System.Windows.Forms.KeyEventHandler(this.NUD_KeyDown);
             this.NUD_NumberOfRounds.KeyUp += new System.Windows.Forms.KeyEventHandler(this.NUD_KeyUp);
             this.NUD_NumberOfRounds.MouseUp += new System.Windows.Forms.MouseEventHandler(this.NUD_SelectAll);
-            this.NUD_NumberOfRounds.Validating += new System.ComponentModel.CancelEventHandler(this.NUD_Validating);
+            this.NUD_NumberOfRounds.Validating += new System.ComponentModel.CancelEventHandler(NUD_Validating);
             // 
             // NUD_BoardsPerRound
             // 
@@ -1254,7 +1254,7 @@ namespace Bridge_Scorer
             this.NUD_BoardsPerRound.KeyDown += new System.Windows.Forms.KeyEventHandler(this.NUD_KeyDown);
             this.NUD_BoardsPerRound.KeyUp += new System.Windows.Forms.KeyEventHandler(this.NUD_KeyUp);
             this.NUD_BoardsPerRound.MouseUp += new System.Windows.Forms.MouseEventHandler(this.NUD_SelectAll);
-            this.NUD_BoardsPerRound.Validating += new System.ComponentModel.CancelEventHandler(this.NUD_Validating);
+            this.NUD_BoardsPerRound.Validating += new System.ComponentModel.CancelEventHandler(NUD_Validating);
             this.NUD_BoardsPerRound.Validating += new System.ComponentModel.CancelEventHandler(this.NUD_BoardsPerRound_Validating);
             // 
             // UC_SectionData
