@@ -193,6 +193,9 @@ namespace Bridge_Scorer
         #endregion Deal files
 
         #region Multi-section
+        // The sections scored across the field: physical ones that hold boards (one aborted or never started holds none)
+        private IEnumerable<C_Section> ScoredSections => Sections.Where(x => x.Status != C_Section.State.MultiSection && x.Boards.Count > 0);
+
         /// <summary>
         /// Rebuilds the multi-section from the sections holding boards: their teams, and one
         /// board per board number holding every section's results of that board, then scores
@@ -206,10 +209,8 @@ namespace Bridge_Scorer
             MultiSection.Boards.Clear();
             MultiSection.NbrBoards = 0;
 
-            foreach (C_Section Section in Sections)
+            foreach (C_Section Section in ScoredSections)
             {
-                if (Section.Status == C_Section.State.MultiSection || Section.Boards.Count == 0) continue;
-
                 MultiSection.Teams.AddRange(Section.Teams);
                 MultiSection.NbrBoards = Math.Max(MultiSection.NbrBoards, Section.NbrBoards);
                 foreach (C_Board Board in Section.Boards)
@@ -271,7 +272,7 @@ namespace Bridge_Scorer
             }
             if (MultiSection != null && AcrossTheField)
             {
-                MstrPntSchemas[MultiSection] = MstrPntSchema(Base, Sections.Where(x => x.Status != C_Section.State.MultiSection && x.Boards.Count > 0).SelectMany(x => x.Teams).ToList());
+                MstrPntSchemas[MultiSection] = MstrPntSchema(Base, ScoredSections.SelectMany(x => x.Teams).ToList());
             }
         }
 

@@ -266,13 +266,14 @@ public static class C_Utilities
             }
         }
 
-        // Mono's X11 driver takes one UI thread only: there the log is shown on this one
-        if (!AlreadyRunning && Type.GetType("Mono.Runtime") != null)
+        if (!AlreadyRunning)
         {
-            new F_HistoryLog().Show();
-        }
-        else if (!AlreadyRunning)
-        {
+            // Mono's X11 driver takes one UI thread only: there the log is shown on this one
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                new F_HistoryLog().Show();
+                return;
+            }
             Thread Worker = new(StartHistoryLog);
             Worker.SetApartmentState(ApartmentState.STA);
             Worker.IsBackground = true;

@@ -472,7 +472,6 @@ namespace Bridge_Scorer
             Tb_MissingPairTable.Validated -= MissingPair_Changed;
             Rb_N.CheckedChanged -= MissingPair_Changed;
 
-            ThisSection.MissingPair = true;
             ThisSection.IsNSMissing = Rb_N.Checked;
             ThisSection.MissingPairTable = int.Parse(Tb_MissingPairTable.Text);
             ThisSection.CalculateMissingPairNbr();
