@@ -80,7 +80,9 @@ public class EventTests : IDisposable
         return Saved;
     }
 
-    private static void Play(C_Section Section)
+    // Every table plays 3NT by North, making one trick more at each higher table; the missing pair's tables are not
+    // played. Players are named by their pair.
+    internal static void Play(C_Section Section)
     {
         Assert.True(Section.CreateBoardList());
         foreach (C_Team Team in Section.Teams)

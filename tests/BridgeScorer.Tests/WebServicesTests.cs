@@ -203,28 +203,15 @@ public class WebServicesTests : IDisposable
             (First.NUD_NumberOfTeams.Value, First.NUD_NumberOfRounds.Value) = (7, 4);
             (Event.EventName, Event.EventFileName) = ("Club Pairs", Dir + "Club Pairs.evnt");
             C_Section Section = Event.Sections[0];
-            Assert.True(Section.CreateBoardList());
+            EventTests.Play(Section);
             foreach (C_Team Team in Section.Teams)
             {
-                Team.IsMissingPair = Team.TeamNbr == Section.MissingPairNbr && Team.IsNS == Section.IsNSMissing;
                 for (int m = 0; m < Team.TeamMembers.Count; m++)
                 {
                     int Player = (Team.TeamNbr - 1) * 2 + m;
-                    (Team.TeamMembers[m].Name, Team.TeamMembers[m].EBUNbr) = Player < Players.Length ? Players[Player] : ($"Player {Team.TeamNbr}{"ab"[m]}", 0);
+                    if (Player < Players.Length) (Team.TeamMembers[m].Name, Team.TeamMembers[m].EBUNbr) = Players[Player];
                 }
             }
-            foreach (C_Board Board in Section.Boards)
-            {
-                foreach (C_Result Result in Board.Results.Where(x => x.NS != Section.MissingPairNbr && x.EW != Section.MissingPairNbr))
-                {
-                    (Result.Bid, Result.By, Result.Tricks, Result.Status) = ("3NT", "N", (8 + Result.Table - Section.LowestTable).ToString(), C_Result.State.Good);
-                    Result.CalculateResultScore();
-                    Result.SetBoardScore();
-                    Result.AddResultToTeams(Section);
-                }
-                Board.CalculateBoardPoints();
-            }
-            Section.UpdateTeamPoints();
             Assert.Equal(string.Empty, Event.SaveEvent(false));
             string Saved = Event.EventFileName;
             Event.EventForm.Close();
