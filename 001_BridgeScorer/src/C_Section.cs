@@ -493,6 +493,7 @@ namespace Bridge_Scorer
                     break;
             }
 
+            Event.UpdateMstrPntSchemas();   // the awards no longer count a field that held this section's boards
             if (ProgressForm != null) ProgressForm.OKtoClose = true;
             UserControl?.ConfigureSectionControls();
             Event.EventForm?.ConfigureEventControls();

@@ -187,9 +187,9 @@ namespace Bridge_Scorer
             {
                 if (ThisEvent.NbrWinners == 1)
                 {
-                    // With one winner, NS and EW share one range. The upper bound is inclusive.
-                    // For example, with LowestTeam 1 and 10 teams, 1 to 11 is accepted.
-                    if (pNbr < ThisMovement.Section.LowestTeam || pNbr > ThisMovement.Section.LowestTeam + ThisSection.Teams.Count)
+                    // With one winner, NS and EW share one range. The upper bound is exclusive.
+                    // For example, with LowestTeam 1 and 10 teams, 1 to 10 is accepted.
+                    if (pNbr < ThisMovement.Section.LowestTeam || pNbr >= ThisMovement.Section.LowestTeam + ThisSection.Teams.Count)
                     {
                         C_HistoryLog.Log($"F_EditPlayers.Tb_PairNbr_Validating - Pair Number {pNbr} out of Range");
                         using (CenterWinDialog cWD = new CenterWinDialog(this))

@@ -119,11 +119,11 @@ public class EventTests : IDisposable
                 Section.Status = C_Section.State.Finished;
             }
             C_Section Aborted = Event.Sections[2];
-            Assert.True(Aborted.CreateBoardList());
+            Play(Aborted);
             Aborted.Status = C_Section.State.Finished;
-            Aborted.AbortSection();
             Event.UpdateMultiSectionLists();
-            Event.UpdateMstrPntSchemas();
+            Event.UpdateMstrPntSchemas();   // worked out while the section holds results, as a result typed there does
+            Aborted.AbortSection();
             // 12 pairs, 6 points a pair for first at club status, the top third paid in equal steps
             Assert.Equal([72, 54, 36, 18], Event.MstrPntSchemas[Event.MultiSection]);
         }

@@ -149,15 +149,28 @@ public class ScoringTests
             // the EW pair that beat both 420s first, the two 420 NS pairs second equal, ...
             Assert.Equal(["1", "2", "2", "4", "4", "6"], new[] { Board[2].EW, Board[0].NS, Board[1].NS, Board[0].EW, Board[1].EW, Board[2].NS }.Select(x => Ranking[x]));
 
-            // another pair typed into a result's NS cell: the pairs dialog's OK moves the result there, with no message
+            // another pair typed into a result's NS cell opens the pairs dialog: one past the last pair is refused there,
+            // then its OK moves the result to the pair typed
             Form.Tab_InProgress.SelectedTab = Form.Tab_InProgress.TabPages["Tp_Boards"];
             Application.DoEvents();
             C_Result Moved = Board.Single(x => Convert.ToString(x.NS) == Convert.ToString(Grid["C_NS", 0].Value));
             int NewNS = Board.First(x => x != Moved).NS;   // a NS pair of another table
+            int PastLast = Section.LowestTeam + Section.Teams.Count;
+            List<string> Pairs = [PastLast.ToString(), NewNS.ToString()];
             using System.Windows.Forms.Timer Ok = new() { Interval = 100 };
-            Ok.Tick += (_, _) => (Application.OpenForms["F_EditPlayers"]?.Controls["B_OK"] as Button)?.PerformClick();
+            Ok.Tick += (_, _) =>
+            {
+                if (Application.OpenForms["F_EditPlayers"] is not Form Dialog) return;
+                Ok.Stop();
+                Dialog.Controls["Tb_NSPair"].Focus();
+                Dialog.Controls["Tb_NSPair"].Text = Pairs[0];
+                if (Pairs.Count > 1) Pairs.RemoveAt(0);
+                // as a click on OK: the focus leaves the box, and OK is clicked only if the box lets it go
+                if (Dialog.Controls["B_OK"].Focus()) (Dialog.Controls["B_OK"] as Button).PerformClick();
+                Ok.Start();
+            };
             Ok.Start();
-            Assert.Empty(WithMessageBoxes(() => Type(0, "C_NS", NewNS.ToString())));
+            Assert.Equal([$"Pair Number - {PastLast} - out of Range"], WithMessageBoxes(() => Type(0, "C_NS", NewNS.ToString())));
             Assert.Equal(NewNS, Moved.NS);
         }
         finally
