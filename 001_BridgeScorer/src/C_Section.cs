@@ -493,7 +493,7 @@ namespace Bridge_Scorer
                     break;
             }
 
-            Event.UpdateMstrPntSchemas();   // the awards no longer count a field that held this section's boards
+            Event.UpdateMstrPntSchemas();   // the awards are worked out again for the field without this section's boards
             if (ProgressForm != null) ProgressForm.OKtoClose = true;
             UserControl?.ConfigureSectionControls();
             Event.EventForm?.ConfigureEventControls();

@@ -156,15 +156,15 @@ public class ScoringTests
             C_Result Moved = Board.Single(x => Convert.ToString(x.NS) == Convert.ToString(Grid["C_NS", 0].Value));
             int NewNS = Board.First(x => x != Moved).NS;   // a NS pair of another table
             int PastLast = Section.LowestTeam + Section.Teams.Count;
-            List<string> Pairs = [PastLast.ToString(), NewNS.ToString()];
+            int InDialog = PastLast;   // then the pair wanted
             using System.Windows.Forms.Timer Ok = new() { Interval = 100 };
             Ok.Tick += (_, _) =>
             {
                 if (Application.OpenForms["F_EditPlayers"] is not Form Dialog) return;
                 Ok.Stop();
                 Dialog.Controls["Tb_NSPair"].Focus();
-                Dialog.Controls["Tb_NSPair"].Text = Pairs[0];
-                if (Pairs.Count > 1) Pairs.RemoveAt(0);
+                Dialog.Controls["Tb_NSPair"].Text = InDialog.ToString();
+                InDialog = NewNS;
                 // as a click on OK: the focus leaves the box, and OK is clicked only if the box lets it go
                 if (Dialog.Controls["B_OK"].Focus()) (Dialog.Controls["B_OK"] as Button).PerformClick();
                 Ok.Start();
