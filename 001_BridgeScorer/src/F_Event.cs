@@ -1826,8 +1826,9 @@ namespace Bridge_Scorer
         }
 
         /// <summary>
-        /// Adds or removes one section per value step. The handler is detached while it runs,
-        /// because resetting the value on failure or refusal would otherwise call it again.
+        /// Adds or removes one section per step, stepping again until the sections match a number
+        /// typed over the box. The handler is detached while it runs, because resetting the value
+        /// on failure or refusal would otherwise call it again.
         /// </summary>
         public void NUD_NumberOfSections_ValueChanged(object sender, EventArgs e)
         {
@@ -1930,6 +1931,7 @@ namespace Bridge_Scorer
             Ss_Progress.ForeColor = Color.Black;
             Event_StatusStrip.Update();
             NUD_NumberOfSections.ValueChanged += NUD_NumberOfSections_ValueChanged;
+            if (NUD.Value != ThisEvent.Sections.Count) NUD_NumberOfSections_ValueChanged(sender, e);
         }
 
         private void NUD_NumberOfWinners_ValueChanged(object sender, EventArgs e)

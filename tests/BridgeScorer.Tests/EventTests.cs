@@ -133,6 +133,27 @@ public class EventTests : IDisposable
         }
     }
 
+    // A number typed over the Sections box brings the sections to it, not one step towards it
+    [Fact]
+    public void TheSectionsBoxAddsAndRemovesSectionsUpToTheNumberTyped()
+    {
+        C_Event Event = Launch(C_Event.State.New, null);
+        try
+        {
+            TabControl Tabs = Event.EventForm.Tab_Sections;
+            Event.EventForm.NUD_NumberOfSections.Value = 3;
+            Assert.Equal(["Section A", "Section B", "Section C", "Across the Field"], Tabs.TabPages.Cast<TabPage>().Select(x => x.Text));
+            Assert.Equal(3, Event.Sections.Count);
+            Event.EventForm.NUD_NumberOfSections.Value = 1;
+            Assert.Equal(["Section A"], Tabs.TabPages.Cast<TabPage>().Select(x => x.Text));
+            Assert.Single(Event.Sections);
+        }
+        finally
+        {
+            WithMessageBoxes(() => Event.EventForm.Close());
+        }
+    }
+
     [Fact]
     public void ASavedEventReopensWithTheSameSectionsTeamsResultsAndArrowSwitches()
     {
