@@ -112,7 +112,7 @@ public class EventTests : IDisposable
         C_Event Event = Launch(C_Event.State.New, null);
         try
         {
-            for (int Sections = 2; Sections <= 3; Sections++) Event.EventForm.NUD_NumberOfSections.Value = Sections;   // 6 pairs a section
+            Event.EventForm.NUD_NumberOfSections.Value = 3;   // 6 pairs a section
             foreach (C_Section Section in Event.Sections.Take(2))
             {
                 Play(Section);
