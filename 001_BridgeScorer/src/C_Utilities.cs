@@ -423,8 +423,8 @@ public static class C_Utilities
 
             if (string.IsNullOrEmpty(NewValue))
             {
-                // Clearing the declarer or the tricks blanks columns from index 4 onward.
-                for (int j = 4; j < ThisDataGridView.Columns.Count; j++)
+                // Clearing the declarer or the tricks blanks columns from index 5 onward.
+                for (int j = 5; j < ThisDataGridView.Columns.Count; j++)
                 {
                     ThisDataGridView.Rows[RowIndex].Cells[j].Value = string.Empty;
                 }

@@ -172,6 +172,11 @@ public class ScoringTests
             Ok.Start();
             Assert.Equal([$"Pair Number - {PastLast} - out of Range"], WithMessageBoxes(() => Type(0, "C_NS", NewNS.ToString())));
             Assert.Equal(NewNS, Moved.NS);
+
+            // a declarer cleared blanks the columns from the declarer on, and the contract stays
+            int Cleared = Grid.Rows.Cast<DataGridViewRow>().Single(x => Convert.ToString(x.Cells["C_Bid"].Value) == "3NT").Index;
+            Assert.Empty(WithMessageBoxes(() => Type(Cleared, "C_By", "")));
+            Assert.Equal(["3NT", "", "", ""], new[] { "C_Bid", "C_By", "C_Lead", "C_Tricks" }.Select(x => Convert.ToString(Grid[x, Cleared].Value)));
         }
         finally
         {
