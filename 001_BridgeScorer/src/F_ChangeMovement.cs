@@ -126,7 +126,8 @@ public partial class F_ChangeMovement : Form {
         newMovement.MvmtName = selectedMvmt.MvmtName;
         newMovement.NbrBrdSets = selectedMvmt.NbrBoardSets;
         // The section's round count and the event's winner count are written before ReadMovement
-        // runs. They stay changed even when the read fails.
+        // runs. The round count is put back when the read fails.
+        int oldNbrRounds = ThisSection.NbrRounds;
         ThisSection.NbrRounds = selectedMvmt.NbrRounds;
         newMovement.NbrTables = selectedMvmt.NbrTables;
         ThisSection.Event.NbrWinners = NbrWinners;
@@ -159,6 +160,7 @@ public partial class F_ChangeMovement : Form {
             Close();
         }
         else { // failed to read the selected movement
+            ThisSection.NbrRounds = oldNbrRounds;
             C_HistoryLog.Log("F_ChangeMovement.B_Select_Click - Error reading Movements File " +
                              selectedMvmt.LibraryName + "\\M" + selectedMvmt.FileNbr.ToString("D5") + ".mvt", true, true, Color.Red);
             C_HistoryLog.Log(Message, false, true, Color.Red);
@@ -182,8 +184,9 @@ public partial class F_ChangeMovement : Form {
         newMovement.Class = (int)MvmtClass;
         newMovement.Type = (int)selectedMvmt.Type;
         newMovement.MvmtName = selectedMvmt.MvmtName;
-        // Previewing also writes the selected round count into the section, even if the user later
-        // cancels.
+        // Previewing writes the selected round count into the section while the movement is read
+        // and shown. The original count is put back afterwards.
+        int oldNbrRounds = ThisSection.NbrRounds;
         ThisSection.NbrRounds = selectedMvmt.NbrRounds;
         newMovement.NbrTables = selectedMvmt.NbrTables;
         ThisSection.Event.NbrWinners = NbrWinners;
@@ -193,9 +196,11 @@ public partial class F_ChangeMovement : Form {
             // The preview is modal. The list and the current section movement stay as they were.
             F_ViewMovement ViewMovement = new(newMovement, false);
             ViewMovement.ShowDialog();
+            ThisSection.NbrRounds = oldNbrRounds;
             return;
         }
         // failed to read the selected movement
+        ThisSection.NbrRounds = oldNbrRounds;
         C_HistoryLog.Log("F_ChangeMovement.B_View_Click - Error reading Movements File \"" + selectedMvmt.LibraryName + "\"", true, true, Color.Red);
         C_HistoryLog.Log(Message, false, true, Color.Red);
         using CenterWinDialog center = new(this);

@@ -154,6 +154,44 @@ public class EventTests : IDisposable
         }
     }
 
+    // Change offers the 3 round Mitchell and the 5 round Howell for 6 pairs: the Howell viewed, then the dialog closed
+    [Fact]
+    public void AMovementViewedInChangeLeavesTheSectionAsItWas()
+    {
+        C_Event Event = Launch(C_Event.State.New, null);
+        UC_SectionData Section = Event.Sections[0].UserControl;
+        (Section.NUD_NumberOfTeams.Value, Section.NUD_NumberOfRounds.Value) = (6, 3);
+        bool Viewed = false;
+        using System.Windows.Forms.Timer User = new() { Interval = 100 };
+        User.Tick += (_, _) =>
+        {
+            if (Application.OpenForms.OfType<F_ViewMovement>().FirstOrDefault() is F_ViewMovement View)
+            {
+                Viewed = true;
+                View.Close();
+            }
+            else if (Application.OpenForms.OfType<F_ChangeMovement>().FirstOrDefault() is not F_ChangeMovement Change) return;
+            else if (Viewed) Change.Close();
+            else
+            {
+                ListView List = (ListView)Change.Controls.Find("Lv_ChangeMovement", true)[0];
+                foreach (ListViewItem Item in List.Items) Item.Selected = Item.Text == "5";
+                Change.BeginInvoke(() => typeof(F_ChangeMovement).GetMethod("B_View_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Change, [null, EventArgs.Empty]));
+            }
+        };
+        User.Start();
+        try
+        {
+            Section.B_Change.PerformClick();
+            Assert.True(Viewed);
+            Assert.Equal((3, 3m, "3 Table Mitchell (Arrow Switched)"), (Section.ThisSection.NbrRounds, Section.NUD_NumberOfRounds.Value, Section.ThisSection.Movements[0].MvmtName));
+        }
+        finally
+        {
+            WithMessageBoxes(() => Event.EventForm.Close());
+        }
+    }
+
     [Fact]
     public void ASavedEventReopensWithTheSameSectionsTeamsResultsAndArrowSwitches()
     {
