@@ -87,7 +87,7 @@ public class F_EBU_Possibilities : Form
 
         // If no row is selected, the choice already on the owner is left alone, but the dialog
         // still closes with OK.
-        if (this.DGV_EBUPossibilities.SelectedRows.Count > 0)
+        if (this.DGV_EBUPossibilities.SelectedRows.Count > 0 && !this.DGV_EBUPossibilities.SelectedRows[0].IsNewRow)
         {
             Owner.SelectedMember = new C_PlayerDetails();
 
