@@ -236,8 +236,8 @@ namespace Bridge_Scorer
                     { MessageBox.Show(this, "Player Number out of Range", "Bridge Gem (" + S_Globals.VersionNumber + ")", MessageBoxButtons.OK, MessageBoxIcon.Warning); }
                     e.Cancel = true;
                 }
-                else if (Tb_NSPair.Text == Tb_EWPair.Text || Tb_NSPair.Text == Tb_South.Text || Tb_NSPair.Text == Tb_West.Text ||
-                         Tb_EWPair.Text == Tb_South.Text || Tb_EWPair.Text == Tb_West.Text || Tb_South.Text == Tb_West.Text)
+                else if (SamePlayer(Tb_NSPair.Text, Tb_EWPair.Text) || SamePlayer(Tb_NSPair.Text, Tb_South.Text) || SamePlayer(Tb_NSPair.Text, Tb_West.Text) ||
+                         SamePlayer(Tb_EWPair.Text, Tb_South.Text) || SamePlayer(Tb_EWPair.Text, Tb_West.Text) || SamePlayer(Tb_South.Text, Tb_West.Text))
                 {
                     using (CenterWinDialog cWD = new CenterWinDialog(this))
                     { MessageBox.Show(this, "Player Numbers cannot be the same", "Bridge Gem (" + S_Globals.VersionNumber + ")", MessageBoxButtons.OK, MessageBoxIcon.Warning); }
@@ -249,6 +249,11 @@ namespace Bridge_Scorer
             // validated again.
             Tb_NSPair.Validating += new System.ComponentModel.CancelEventHandler(this.Tb_PairNbr_Validating);
             Tb_EWPair.Validating += new System.ComponentModel.CancelEventHandler(this.Tb_PairNbr_Validating);
+        }
+
+        private static bool SamePlayer(string a, string b)
+        {
+            return a == b && a != "?";
         }
     }
 }
