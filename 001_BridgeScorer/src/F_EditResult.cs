@@ -407,9 +407,9 @@ namespace Bridge_Scorer
         }
 
         /// <summary>
-        /// Removes the current weighted-score row, or row 0 if no cell is current. Throws if the
-        /// list is already empty. If rows are left, OK stays enabled only when the percentages are
-        /// complete. If none are left, the dialog goes back to editing a normal result.
+        /// Removes the current weighted-score row, or row 0 if no cell is current. If rows are left,
+        /// OK stays enabled only when the percentages are complete. If none are left, the dialog
+        /// goes back to editing a normal result.
         /// </summary>
         private void B_Remove_Click(object sender, EventArgs e)
         {
@@ -467,9 +467,8 @@ namespace Bridge_Scorer
                 Tb_Remarks.Text         = string.Empty;
 
                 DGV_Result.Enabled                  = true;
-                // "C_NS" only exists in a pairs event; in other events this lookup finds no
-                // column.
-                DGV_Result.CurrentCell              = DGV_Result.Rows[0].Cells["C_NS"];
+                // Column 0 holds the NS pair in a pairs event and the N player in other events.
+                DGV_Result.CurrentCell              = DGV_Result.Rows[0].Cells[0];
                 ReCalculateScores();
 
                 B_Remove.Enabled = false;
@@ -796,6 +795,7 @@ namespace Bridge_Scorer
                             // An artificial or assigned score replaces any weighted scores, so the
                             // weighted list is emptied.
                             DGV_WeightedScore.Rows.Clear();
+                            B_Remove.Enabled = false;
                             Gb_WeightedScore.Enabled = true;
                         }
                         else
@@ -811,6 +811,7 @@ namespace Bridge_Scorer
                             Tb_Remarks.Text         = "Assigned Adjusted Score";
                             DGV_Result.Rows[0].Cells["C_Status"].Value = C_Result.State.Assigned;
                             DGV_WeightedScore.Rows.Clear();
+                            B_Remove.Enabled = false;
                             Gb_WeightedScore.Enabled = true;
                         }
                     }
