@@ -54,7 +54,7 @@ namespace Bridge_Scorer
             MaximizeBox = false;
             MinimizeBox = false;
 
-            foreach(RadioButton rb in Controls.OfType<RadioButton>()) {
+            foreach(RadioButton rb in Gb_EditStatus.Controls.OfType<RadioButton>()) {
                 if(rb.Text == "Undefined") rb.Text = S_Globals.MemberState[(int)S_Globals.ClubMemberState.Undefined];
                 else if(rb.Text == "Lapsed Member") rb.Text = S_Globals.MemberState[(int)S_Globals.ClubMemberState.LapsedMember];
                 else if(rb.Text == "Marked") rb.Text = S_Globals.MemberState[(int)S_Globals.ClubMemberState.Marked];
