@@ -369,9 +369,9 @@ namespace Bridge_Scorer
             UCs.B_Remove.DialogResult = DialogResult.Cancel;
             TargetSection.Status = C_Section.State.Not_Started;
             TargetSection.Event = ThisEvent;
-            // TabControl is set to the first tab page, not to TargetTab. Anything that finds a
-            // section by its tab page will not find this one through its own tab.
-            TargetSection.TabControl = Tab_Sections.TabPages[0];
+            // TabControl is set to this section's own tab page, so anything that finds a
+            // section by its tab page finds this one through its own tab.
+            TargetSection.TabControl = TargetTab;
             TargetSection.UserControl = UCs;
 
             //  Read the section data from the XMLDescription file - ie this is a relaunched or restored event
