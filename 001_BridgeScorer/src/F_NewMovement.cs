@@ -130,9 +130,15 @@ namespace Bridge_Scorer
             var xx = Environment.ExpandEnvironmentVariables(C_Settings.ProgramBaseFolder);
             var indexFile = xx + C_Settings.MovementLibSubFolder + ThisMovement.LibraryName + "\\index.idx";
 
-            // if the text box is empty, exit
+            // if the text box is empty, reject the name and exit
             if (string.IsNullOrWhiteSpace(Tb_NewName.Text))
             {
+                using (CenterWinDialog centerDialog = new CenterWinDialog(this))
+                {
+                    MessageBox.Show(this, "Invalid file name - must be formatted as 'M#####.mvt'", "Bridge Gem (" + S_Globals.VersionNumber + ")",
+                        MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
+                e.Cancel = true;
                 return;
             }
 

@@ -109,7 +109,7 @@ public class MovementTests : IDisposable
             System.IO.File.Copy(File, Path.Combine(Folder, Path.GetFileName(File)));
         C_Section Section = NewSection(Dir, Library, 6, 5);
 
-        // Edit renumbers from table 11 and pair 21, then Save keeps the number F_NewMovement offers, M01002.mvt
+        // Edit renumbers from table 11 and pair 21, then Save keeps the number F_NewMovement offers, M01002.mvt, once a cleared name is refused
         F_ViewMovement View = Open(Section);
         Answering(() => Call(View, "editToolStripMenuItem_Click", null, EventArgs.Empty), (F_EditMovement Edit) =>
         {
@@ -117,8 +117,18 @@ public class MovementTests : IDisposable
             Edit.ValidateChildren();
             Button(Edit, "B_OK").PerformClick();
         });
-        Answering(() => Call(View, "B_Save_Click", null, EventArgs.Empty), (F_NewMovement New) => Button(New, "B_Accept").PerformClick());
+        bool EmptyRefused = false;
+        Answering(() => Call(View, "B_Save_Click", null, EventArgs.Empty), (F_NewMovement New) =>
+        {
+            Control Name = New.Controls.Find("Tb_NewName", true)[0];
+            string Offered = Name.Text;
+            Name.Text = string.Empty;
+            Answering(() => EmptyRefused = !New.ValidateChildren());
+            Name.Text = Offered;
+            Button(New, "B_Accept").PerformClick();
+        });
         View.Close();
+        Assert.True(EmptyRefused);
         C_Movement Saved = Assert.Single(Section.Movements);
 
         // Its index line stands before the one it was made from, so it is now the library's first choice for the size
