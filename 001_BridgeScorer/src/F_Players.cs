@@ -427,9 +427,26 @@ namespace Bridge_Scorer
 				else
 				{
 					NewPlayerItem.Tag = DbIndex;
-					// PlayerIndex is the list position remembered in EditPlayer. It is used so the
-					// edited row replaces the one that was opened, keeping its database index.
-					Lv_Members.Items[PlayerIndex] = NewPlayerItem;
+					// PlayerIndex is found again from the row tagged with DbIndex, because the list
+					// may have been sorted or filtered since EditPlayer, so the edited row replaces
+					// the one that was opened, keeping its database index.
+					PlayerIndex = -1;
+					for (int i = 0; i < Lv_Members.Items.Count; i++)
+					{
+						if ((int)Lv_Members.Items[i].Tag == DbIndex)
+						{
+							PlayerIndex = i;
+							break;
+						}
+					}
+					if (PlayerIndex >= 0)
+					{
+						Lv_Members.Items[PlayerIndex] = NewPlayerItem;
+					}
+					else
+					{
+						Lv_Members.Items.Add(NewPlayerItem);
+					}
 					C_HistoryLog.Log($"Edit Player - {NewPlayerItem.SubItems[0].Text}");
 				}
 
@@ -788,7 +805,10 @@ namespace Bridge_Scorer
 						{
 							C_HistoryLog.Log($"F_Players.MarkPlayer - {Lv_Members.Items[i].SubItems[0].Text}");
 							int j = Convert.ToInt32(Lv_Members.Items[i].Tag);
-							pDatabase[j].PreviousStatus = pDatabase[j].ClubStatus;
+							if (pDatabase[j].ClubStatus != S_Globals.ClubMemberState.Marked)
+							{
+								pDatabase[j].PreviousStatus = pDatabase[j].ClubStatus;
+							}
 							pDatabase[j].ClubStatus = S_Globals.ClubMemberState.Marked;
 							Lv_Members.Items[i].SubItems["Status"].Text = S_Globals.MemberState[2];
 							Lv_Members.Items[i].ForeColor = Color.Red;

@@ -30,13 +30,16 @@ public class PlayerDatabaseTests : IDisposable
         OnUi(() =>
         {
             using F_Players List = Open();
-            Details(List, "newToolStripMenuItem", ("Tb_FirstName", "Anne"), ("Tb_Surname", "Smith"), ("Tb_EBUNbr", "1001"), ("Tb_ClubId", "7"), ("Cb_Status", "Member"),
+            Ok(Details(List, "newToolStripMenuItem"), ("Tb_FirstName", "Anne"), ("Tb_Surname", "Smith"), ("Tb_EBUNbr", "1001"), ("Tb_ClubId", "7"), ("Cb_Status", "Member"),
                 ("Tb_Address1", "1 High St"), ("Tb_Address2", "Anytown"), ("Tb_Postcode", "AB1 2CD"), ("Tb_Telephone", "01234 567890"), ("Tb_Mobile", "07700 900001"),
                 ("Tb_Email", "anne@club.example"), ("Tb_JoinDate", "01/02/2020"));
-            Details(List, "newToolStripMenuItem", ("Tb_FirstName", "Bob"), ("Tb_Surname", "Jones"), ("Tb_ClubId", "8"), ("Cb_Status", "Visitor"), ("Tb_JoinDate", ""));
+            Ok(Details(List, "newToolStripMenuItem"), ("Tb_FirstName", "Bob"), ("Tb_Surname", "Jones"), ("Tb_ClubId", "8"), ("Cb_Status", "Visitor"), ("Tb_JoinDate", ""));
             Select(List, "Anne Smith");
-            Details(List, "editToolStripMenuItem", ("Tb_Mobile", "07700 900002"));
-            Assert.Equal(["Anne Smith|1001|7|01234 567890|07700 900002|anne@club.example|Member|1 High St, Anytown, AB1 2CD|01/02/2020", "Bob Jones|0|8||||Visitor||"], Rows(List));
+            F_PlayerDetails Anne = Details(List, "editToolStripMenuItem");
+            // the list sorted the other way by name while Anne's details are open
+            List.GetType().GetMethod("Lv_Members_ColumnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(List, [null, new ColumnClickEventArgs(0)]);
+            Ok(Anne, ("Tb_Mobile", "07700 900002"));
+            Assert.Equal(["Bob Jones|0|8||||Visitor||", "Anne Smith|1001|7|01234 567890|07700 900002|anne@club.example|Member|1 High St, Anytown, AB1 2CD|01/02/2020"], Rows(List));
             Written = Dump();
         });
 
@@ -61,15 +64,17 @@ public class PlayerDatabaseTests : IDisposable
             Invoke(List, "deleteToolStripMenuItem_Click");
             Select(List, "Dot Player");           // now one place further up the database than its row said when the list opened
             Invoke(List, "deleteToolStripMenuItem_Click");
-            Select(List, "Amy Player", "Col Player", "Eve Player");
+            Select(List, "Col Player");
             Invoke(List, "markToolStripMenuItem_Click");
+            Select(List, "Amy Player", "Col Player", "Eve Player");
+            Invoke(List, "markToolStripMenuItem_Click");    // Col marked already
             Select(List, "Col Player");
             Invoke(List, "markToolStripMenuItem_Click");    // unmarked: back to Visitor
             Invoke(List, "purgeToolStripMenuItem_Click");
             Assert.Equal(["Col Player", "Fay Player"], Rows(List).Select(x => x.Split('|')[0]));
         });
 
-        Assert.Equal(["Delete Ben Player  ? ", "Delete Dot Player  ? ", "Do you wish to mark these 3 players\" ? ", "Do you wish to permanently delete these 2 players  ? "], Boxes);
+        Assert.Equal(["Delete Ben Player  ? ", "Delete Dot Player  ? ", "Mark player Col Player?", "Do you wish to mark these 3 players\" ? ", "Do you wish to permanently delete these 2 players  ? "], Boxes);
         ReadPlayerDatabase();
         Assert.Equal(["Col Visitor", "Fay LapsedMember"], pDatabase.Select(x => $"{x.FirstName} {x.ClubStatus}"));
     }
@@ -201,11 +206,16 @@ public class PlayerDatabaseTests : IDisposable
     private static void Invoke(Form Form, string Handler) =>
         Form.GetType().GetMethod(Handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Form, [null, EventArgs.Empty]);
 
-    // Opens the player's details from the list's menu item, types into its fields and clicks OK
-    private static void Details(F_Players List, string MenuItem, params (string Field, string Text)[] Typed)
+    // Opens the player's details from the list's menu item
+    private static F_PlayerDetails Details(F_Players List, string MenuItem)
     {
         Invoke(List, MenuItem + "_Click");
-        F_PlayerDetails Form = List.OwnedForms.OfType<F_PlayerDetails>().Single();
+        return List.OwnedForms.OfType<F_PlayerDetails>().Single();
+    }
+
+    // Types into the details' fields and clicks OK
+    private static void Ok(F_PlayerDetails Form, params (string Field, string Text)[] Typed)
+    {
         foreach ((string Field, string Text) in Typed)
             Form.Controls.Find(Field, true)[0].Text = Text;
         Invoke(Form, "B_OK_Click");
