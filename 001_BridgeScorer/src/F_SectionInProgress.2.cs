@@ -251,6 +251,7 @@ namespace Bridge_Scorer
                         // retry.
                         if (RetryCounter >= 5)
                         {
+                            e.Cancel = true;
                             C_HistoryLog.Log($"F_SectionInProgress.DGV_Boards_CellBeginEdid - Event {ThisEvent.EventIndex + 1} Section {ThisSection.Letter} Board {(int)NUD_Progress_Board.Value} Gave up waiting for Boards' Mutex", true, true, Color.Olive);
                             using (new CenterWinDialog(this))
                             { MessageBox.Show(this, "Unable to edit the Board, try again later", "Bridge Gem (" + S_Globals.VersionNumber + ")", MessageBoxButtons.OK, MessageBoxIcon.Information);
