@@ -513,6 +513,11 @@ namespace Bridge_Scorer
         {
             int Rnd = e.RowIndex;
 
+            if (Rnd < 0)
+            {
+                return;
+            }
+
             // Only rounds flagged with problems, still incomplete, or holding suspicious results
             // open the problem window. A double click on any other round does nothing.
             if ((ThisMovement.Rounds[Rnd].Status & C_Round.State.Problems) == C_Round.State.Problems || ThisMovement.Rounds[Rnd].Status == C_Round.State.Incomplete || ThisMovement.Rounds[Rnd].NbrSuspiciousResults > 0)

@@ -148,6 +148,8 @@ public class ScoringTests
                 .ToDictionary(x => Convert.ToInt32(x.Cells["PairNumber"].Value), x => Convert.ToString(x.Cells["Position"].Value));
             // the EW pair that beat both 420s first, the two 420 NS pairs second equal, ...
             Assert.Equal(["1", "2", "2", "4", "4", "6"], new[] { Board[2].EW, Board[0].NS, Board[1].NS, Board[0].EW, Board[1].EW, Board[2].NS }.Select(x => Ranking[x]));
+            // a double-click on the rounds grid's header is on no round
+            typeof(F_SectionInProgress).GetMethod("DGV_Rounds_CellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Form, [null, new DataGridViewCellEventArgs(0, -1)]);
 
             // another pair typed into a result's NS cell opens the pairs dialog: one past the last pair is refused there,
             // then its OK moves the result to the pair typed
