@@ -1,9 +1,8 @@
 // STAND-IN for System.Data.OleDb with the Access database engine (Microsoft.ACE.OLEDB.12.0), which Mono does
 // not implement. It gives BridgeScorer the members it calls and opens the interface database that
 // 002_DatabaseCreator made through stubs/ADOX.cs: the SQLite file named by the connection string's Data Source.
-// As in OleDb, ? marks take the parameters by position, whatever their names. Access SQL that SQLite lacks is
-// translated: a bare Table column name (a keyword in SQLite) is bracketed. The file name's backslashes become this
-// system's separator, as the native SQLite library opens it.
+// As in OleDb, ? marks take the parameters by position, whatever their names. The file name's backslashes become
+// this system's separator, as the native SQLite library opens it.
 using System.IO;
 using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
@@ -59,7 +58,7 @@ namespace System.Data.OleDb
 
         public OleDbCommand(string cmdText, OleDbConnection connection)
         {
-            command = new SqliteCommand(Regex.Replace(cmdText, @"(?<!\[)\bTable\b(?!\])", "[Table]"), connection.Connection);
+            command = new SqliteCommand(cmdText, connection.Connection);
             Parameters = new OleDbParameterCollection(command);
         }
 

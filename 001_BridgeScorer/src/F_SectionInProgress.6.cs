@@ -556,8 +556,8 @@ namespace Bridge_Scorer
                             "Name = ?, " +
                             "[Number] = ?, " +
                             "TimeLog = ? " +
-                            "WHERE Section = " + ThisSection.ID.ToString() + " AND " +
-                            "Table = " + Tab.ToString() + " AND " +
+                            "WHERE [Section] = " + ThisSection.ID.ToString() + " AND " +
+                            "[Table] = " + Tab.ToString() + " AND " +
                             "Direction = ? AND " +
                             "Round = " + Rnd.ToString();
 

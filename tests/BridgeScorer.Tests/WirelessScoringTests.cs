@@ -1,3 +1,4 @@
+using System.Reflection;
 using System.Threading;
 using Bridge_Scorer;
 using Mono.Data.Sqlite;
@@ -77,6 +78,53 @@ public class WirelessScoringTests
         Assert.Equal(("4S", "N", "5H", "11"), (result.Bid, result.By, result.Lead, result.Tricks));
         Assert.Equal("450", result.NSScore);
         Assert.All(section.Teams, t => Assert.Same(result, t.Results.Single()));
+    }
+
+    // A section started from a new event with the control program stand-in: a name typed for a pair goes to the interface
+    [Fact]
+    public void APlayerTypedIntoAStartedSectionIsWrittenToTheInterface()
+    {
+        var Settings = Bridge_Scorer.Properties.Settings.Default;
+        string Saved = Settings.ReportingSystem;
+        string Default(string Name) => (string)Settings.Properties[Name].DefaultValue;
+        (C_Settings.ProgramBaseFolder, C_Settings.MovementLibSubFolder, C_Settings.OneW_Mitchell, C_Settings.EBU_UMS_Codes) =
+            (AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/", "Movements\\", Default("OneW_Mitchell_LibName"), Default("EBU_UMS_Scale"));
+        C_Settings.BridgemateProgram = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/ControlProgram/bin/Debug/net48/ControlProgram.exe"));
+        Settings.ReportingSystem = "Bridgemate";   // a new event takes it from the saved settings
+        using Form Main = new() { Name = "F_Main" };
+        Main.Show();
+        using F_Main Opener = new();
+        typeof(F_Main).GetMethod("LaunchEvent", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Opener, [C_Event.State.New, null]);
+        C_Event Event = C_BridgeScorer.Events.Last();
+        C_Section Section = Event.Sections[0];
+        try
+        {
+            (Section.UserControl.NUD_NumberOfTeams.Value, Section.UserControl.NUD_NumberOfRounds.Value) = (6, 3);
+            Section.UserControl.B_Start.PerformClick();
+            for (int i = 0; i < 100 && Section.AccessReadTimer == null; i++)   // the control program is started a second later
+            {
+                Application.DoEvents();
+                Thread.Sleep(100);
+            }
+            Assert.NotNull(Section.AccessReadTimer);
+            DataGridView Grid = (DataGridView)Section.ProgressForm.Controls.Find("DGV_PlayerPairs", true)[0];
+            Grid.CurrentCell = Grid[0, 0];
+            Grid.BeginEdit(true);
+            Grid.EditingControl.Text = "Anne Player";
+            Grid.CurrentCell = Grid[0, 1];
+            Application.DoEvents();
+
+            using SqliteConnection db = new("Data Source=" + C_ReportingSystem.InterfaceFile.Replace('\\', '/'));
+            db.Open();
+            Assert.Equal("Anne Player", new SqliteCommand($"SELECT Name FROM PlayerNumbers WHERE Section = {Section.ID} AND [Table] = 1 AND Direction = 'N'", db).ExecuteScalar());
+        }
+        finally
+        {
+            Section.AbortSection();
+            Section.ProgressForm?.Close();
+            Event.EventForm.Close();
+            Settings.ReportingSystem = Saved;
+        }
     }
 
     [Fact]
