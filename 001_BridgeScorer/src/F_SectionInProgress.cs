@@ -533,11 +533,11 @@ namespace Bridge_Scorer {
                 Activate();                                 // Not user32's SetForegroundWindow: Mono has no user32
                 if (C_Settings.ReportingSystem != S_Globals.ReportingSystem.Manual) {
                     if (ThisSection.Status != C_Section.State.MultiSection) {
-                        // Task.Run puts LaunchRRS on a thread-pool thread, not the UI thread, so
-                        // anything it touches on the form or its controls runs off the UI thread.
+                        // The continuation is scheduled on the UI thread's synchronization context,
+                        // so LaunchRRS touches the form and its controls on the UI thread.
                         // The one-second delay gives other section forms opening at the same time
                         // a chance to register their users before the reporting link starts.
-                        _ = System.Threading.Tasks.Task.Run(async () => { await System.Threading.Tasks.Task.Delay(System.TimeSpan.FromSeconds(1)); LaunchRRS(); });
+                        _ = System.Threading.Tasks.Task.Delay(System.TimeSpan.FromSeconds(1)).ContinueWith(t => LaunchRRS(), System.Threading.Tasks.TaskScheduler.FromCurrentSynchronizationContext());
                         // Launch the RRS after 1s delay to allow other sessions to assign users
                     }
                 }
