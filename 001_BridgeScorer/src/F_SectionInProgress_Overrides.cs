@@ -121,6 +121,7 @@ public partial class F_SectionInProgress : F_Bridge_Scorer
 				Activated += F_SectionInProgress_Activated;
 				if (dialog == DialogResult.No)
 				{
+					C_Bridgemate.DisableMessages = false;
 					return;
 				}
 			}
@@ -143,6 +144,7 @@ public partial class F_SectionInProgress : F_Bridge_Scorer
 					Activated += F_SectionInProgress_Activated;
 					if (dialog == DialogResult.No)
 					{
+						C_Bridgemate.DisableMessages = false;
 						return;
 					}
 				}
@@ -170,6 +172,7 @@ public partial class F_SectionInProgress : F_Bridge_Scorer
 					// here.
 					if (dialog != DialogResult.Yes)
 					{
+						C_Bridgemate.DisableMessages = false;
 						return;
 					}
 				}
@@ -255,6 +258,7 @@ public partial class F_SectionInProgress : F_Bridge_Scorer
 								caption: $"Bridge Gem ({S_Globals.VersionNumber})", buttons: MessageBoxButtons.OK, icon: MessageBoxIcon.Question);
 						}
 
+						C_Bridgemate.DisableMessages = false;
 						return;
 					}
 				}
@@ -285,6 +289,8 @@ public partial class F_SectionInProgress : F_Bridge_Scorer
 				ThisEvent.EventForm.Text = ThisEvent.EventTitle();
 			}
 		}
+
+		C_Bridgemate.DisableMessages = false;
 	}
 
 	/// <summary>
