@@ -27,14 +27,17 @@ namespace Bridge_Scorer
       }
 
     /// <summary>
-    /// Runs only after every box has passed its Validating check. A cancelled check stops this, so
-    /// each Parse here sees text that was already accepted.
+    /// Can run even when a box failed its Validating check, so each value is stored only when it
+    /// parses and lies in the range its Validating check accepts; otherwise the old setting stays.
     /// </summary>
     private void UC_ProgramDefaults_Validated (object sender, EventArgs e)
       {
-      C_Settings.DbReadInterval = Int32.Parse (Tb_AccessReadInterval.Text);
-      C_Settings.ResultAccuracy = Int32.Parse (Tb_Accuracy.Text);
-      C_Settings.URLTimeout = Int32.Parse (Tb_HttpTimeOut.Text);
+      if (Int32.TryParse (Tb_AccessReadInterval.Text, out int interval) && interval >= 500 && interval <= 5000)
+        C_Settings.DbReadInterval = interval;
+      if (Int32.TryParse (Tb_Accuracy.Text, out int accuracy) && accuracy >= 0 && accuracy < 5)
+        C_Settings.ResultAccuracy = accuracy;
+      if (Int32.TryParse (Tb_HttpTimeOut.Text, out int timeout) && timeout >= 500 && timeout <= 50000)
+        C_Settings.URLTimeout = timeout;
 
       C_Settings.IsDeveloper = Chk_Developer.Checked;
       }
@@ -61,8 +64,8 @@ namespace Bridge_Scorer
           {
           using (new CenterWinDialog (this.ParentForm))
             MessageBox.Show (this.ParentForm, "Invalid entry\nMust be 4 or less decimal places", "Bridge Gem (" + S_Globals.VersionNumber + ")", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-          // Cancelling keeps focus in this box. Together with the control's EnableAllowFocusChange
-          // setting, this stops the Validated handler from saving the value.
+          // Cancelling keeps focus in this box. The Validated handler does not save a value
+          // outside 0 to 4.
           e.Cancel = true;
           textBox.Focus ();
           return;

@@ -35,6 +35,23 @@ public class StartTests
             C_Settings.EventName = "dropped";
             dialog.Close();
             Assert.Equal(saved, C_Settings.EventName);
+
+            // Cancel closes it with an entry its box refuses (the box's message closed), and nothing throws
+            dialog = new() { Owner = owner };
+            dialog.Show();
+            dialog.Tv_Settings.SelectedNode = dialog.Tv_Settings.Nodes["Program Defaults"];
+            Control accuracy = dialog.Controls.Find("Tb_Accuracy", true)[0];
+            accuracy.Focus();
+            accuracy.Text = string.Empty;
+            using System.Windows.Forms.Timer closer = new() { Interval = 100 };
+            closer.Tick += (_, _) => Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToList().ForEach(x => x.Close());
+            closer.Start();
+            Exception thrown = null;
+            System.Threading.ThreadExceptionEventHandler caught = (_, e) => thrown = e.Exception;
+            Application.ThreadException += caught;
+            dialog.Close();
+            Application.ThreadException -= caught;
+            Assert.Null(thrown);
         }
         finally
         {
