@@ -48,7 +48,7 @@ namespace Bridge_Scorer
 
             ThisEvent.EventForm.RemoveSection(ThisSection, true);		// Noting that the section will NOT be displayed at this time
             C_Section newSection = ThisEvent.Sections.Find(x => x.TabControl == ThisEvent.EventForm.Tab_Sections.SelectedTab);
-            ThisEvent.SectionIndex = newSection != null ? newSection.Index : 1;
+            ThisEvent.SectionIndex = newSection != null ? ThisEvent.Sections.IndexOf(newSection) : 0;
             C_BridgeScorer.UpdateHiAndLowSectionIDs(); ;
             C_HistoryLog.Log($"UC_Section.B_Cancel_Click - Event {ThisEvent.EventIndex + 1}, Section {ThisEvent.Sections[ThisEvent.SectionIndex].Letter}, " +
                              $"Section Index {ThisEvent.SectionIndex} has been activated. Highest Section ID {C_BridgeScorer.HighestSectionID}");
