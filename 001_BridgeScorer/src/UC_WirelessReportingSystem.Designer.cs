@@ -211,6 +211,8 @@ namespace Bridge_Scorer
             this.Tb_BridgePal.Name = "Tb_BridgePal";
             this.Tb_BridgePal.Size = new System.Drawing.Size(415, 23);
             this.Tb_BridgePal.TabIndex = 18;
+            this.Tb_BridgePal.Enter += Tb_RRSTextBox_Enter;
+            this.Tb_BridgePal.Validating += ProgramName_Validating;
             // 
             // L_BridgePal
             // 
