@@ -265,7 +265,7 @@ namespace Bridge_Scorer
         private void DGV_Boards_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             DataGridView    Sender      = sender as DataGridView;
-            if (ThisSection.MissingPair && IsEditingMissingPair(Sender, e.RowIndex))
+            if (ThisSection.MissingPair && e.RowIndex >= 0 && IsEditingMissingPair(Sender, e.RowIndex))
             { return;
             }
             if (e.RowIndex >= 0 && e.ColumnIndex >= 0)
