@@ -8,7 +8,7 @@ namespace Bridge_Scorer
 {
 	public class UC_Folders : UserControl
 	{
-		private IContainer components = (IContainer)null;
+		private IContainer components = null;
 		private Label L_BaseFolder;
 		private TextBox Tb_BaseFolder;
 		private TextBox Tb_RRSIfSubFolder;
@@ -101,8 +101,8 @@ namespace Bridge_Scorer
 			TextBox textBox = sender as TextBox;
 			if (!directoryInfo.Exists)
 			{
-				using (new CenterWinDialog((Form)this.ParentForm))
-					MessageBox.Show((IWin32Window)this.ParentForm, "Bridge Gem Base Folder does not exist - you must create it or specify a different root folder", "Bridge Gem (" + S_Globals.VersionNumber + ")", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				using (new CenterWinDialog(this.ParentForm))
+					MessageBox.Show(this.ParentForm, "Bridge Gem Base Folder does not exist - you must create it or specify a different root folder", "Bridge Gem (" + S_Globals.VersionNumber + ")", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				this.Tb_BaseFolder.Focus();
 			}
 			// Hints are chosen by control Name, so renaming a text box silently falls through to
@@ -165,8 +165,8 @@ namespace Bridge_Scorer
 				// "Events\" checks the expanded profile path followed by "Gem\Events\".
 				if (!new DirectoryInfo(Environment.ExpandEnvironmentVariables(this.Tb_BaseFolder.Text) + textBox.Text).Exists)
 				{
-					using (new CenterWinDialog((Form)this.ParentForm))
-						dialogResult = MessageBox.Show((IWin32Window)this.ParentForm, "Sub-Folder does not exist - do you want to create it ?", "Bridge Gem (" + S_Globals.VersionNumber + ")", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+					using (new CenterWinDialog(this.ParentForm))
+						dialogResult = MessageBox.Show(this.ParentForm, "Sub-Folder does not exist - do you want to create it ?", "Bridge Gem (" + S_Globals.VersionNumber + ")", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 					if (dialogResult == DialogResult.Yes)
 						Directory.CreateDirectory(Environment.ExpandEnvironmentVariables(this.Tb_BaseFolder.Text) + textBox.Text);
 					else
@@ -175,8 +175,8 @@ namespace Bridge_Scorer
 			}
 			catch (Exception ex)
 			{
-				using (new CenterWinDialog((Form)this.ParentForm))
-					dialogResult = MessageBox.Show((IWin32Window)this.ParentForm, "Failed to create sub-folder '" + this.Tb_BaseFolder.Text + textBox.Text + "'" + Environment.NewLine + "Error Description: " + ex.Message, "Bridge Gem (" + S_Globals.VersionNumber + ")", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				using (new CenterWinDialog(this.ParentForm))
+					dialogResult = MessageBox.Show(this.ParentForm, "Failed to create sub-folder '" + this.Tb_BaseFolder.Text + textBox.Text + "'" + Environment.NewLine + "Error Description: " + ex.Message, "Bridge Gem (" + S_Globals.VersionNumber + ")", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				C_HistoryLog.Log("SubFolder_Validating - Failed to create sub-folder  '" + this.Tb_BaseFolder.Text + textBox.Text + "'", true, false, Color.Red);
 				C_HistoryLog.Log("Error Description: " + ex.Message, false, false, Color.Red);
 				// Any failure, whether in the existence check or in creating the folder, cancels
@@ -217,7 +217,7 @@ namespace Bridge_Scorer
 			// being validated, so C_Settings always mirrors the whole page.
 			if (!e.Cancel)
 			{
-				C_HistoryLog.Log((string)$"SubFolder_Validating - New sub-folder for {str} '{this.Tb_BaseFolder.Text + textBox.Text}'");
+				C_HistoryLog.Log($"SubFolder_Validating - New sub-folder for {str} '{this.Tb_BaseFolder.Text + textBox.Text}'");
 				C_Settings.UserBaseFolder = this.Tb_BaseFolder.Text;
 				C_Settings.RRSIfSubfolder = this.Tb_RRSIfSubFolder.Text;
 				C_Settings.EventsSubFolder = this.Tb_EventsSubFolder.Text;
@@ -249,8 +249,8 @@ namespace Bridge_Scorer
 			// no folders are created for it.
 			if (string.IsNullOrEmpty(this.Tb_BaseFolder.Text))
 			{
-				using (new CenterWinDialog((Form)this.ParentForm))
-					dialogResult = MessageBox.Show((IWin32Window)this.ParentForm, "Invalid Folder Name", "Bridge Gem (" + S_Globals.VersionNumber + ")", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				using (new CenterWinDialog(this.ParentForm))
+					dialogResult = MessageBox.Show(this.ParentForm, "Invalid Folder Name", "Bridge Gem (" + S_Globals.VersionNumber + ")", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				e.Cancel = true;
 			}
 			else
@@ -262,8 +262,8 @@ namespace Bridge_Scorer
 					DirectoryInfo directoryInfo = new DirectoryInfo(Environment.ExpandEnvironmentVariables(this.Tb_BaseFolder.Text));
 					if (!directoryInfo.Exists)
 					{
-						using (new CenterWinDialog((Form)this.ParentForm))
-							dialogResult = MessageBox.Show((IWin32Window)this.ParentForm, "Bridge Gem Base Folder does not exist - do you want to create it and its sub-folders ?", "Bridge Gem (" + S_Globals.VersionNumber + ")", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+						using (new CenterWinDialog(this.ParentForm))
+							dialogResult = MessageBox.Show(this.ParentForm, "Bridge Gem Base Folder does not exist - do you want to create it and its sub-folders ?", "Bridge Gem (" + S_Globals.VersionNumber + ")", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 						if (dialogResult == DialogResult.Yes)
 						{
 							C_HistoryLog.Log("Tb_BaseFolder_Validating - Creating Bridge Gem Data Folders");
@@ -285,8 +285,8 @@ namespace Bridge_Scorer
 				}
 				catch (Exception ex)
 				{
-					using (new CenterWinDialog((Form)this.ParentForm))
-						dialogResult = MessageBox.Show((IWin32Window)this.ParentForm, "Failed to create folder '" + this.Tb_BaseFolder.Text + "' or one of its sub-folders" + Environment.NewLine + "Error Description: " + ex.Message, "Bridge Gem (" + S_Globals.VersionNumber + ")", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					using (new CenterWinDialog(this.ParentForm))
+						dialogResult = MessageBox.Show(this.ParentForm, "Failed to create folder '" + this.Tb_BaseFolder.Text + "' or one of its sub-folders" + Environment.NewLine + "Error Description: " + ex.Message, "Bridge Gem (" + S_Globals.VersionNumber + ")", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					// A failure part way through leaves any folders already created in place.
 					e.Cancel = true;
 					C_HistoryLog.Log("Tb_BaseFolder_Validating - Failed to create base folder  '" + this.Tb_BaseFolder.Text + "' or one of its sub-folders", true, false, Color.Red);
@@ -318,14 +318,14 @@ namespace Bridge_Scorer
 			// characters. Settings are written only if all three pass.
 			if (this.Tb_DbFileName.Text == string.Empty)
 			{
-				using (new CenterWinDialog((Form)this.ParentForm))
-					MessageBox.Show((IWin32Window)this.ParentForm, "There must be a Player Database file - please enter it's name", "Bridge Gem (" + S_Globals.VersionNumber + ")", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				using (new CenterWinDialog(this.ParentForm))
+					MessageBox.Show(this.ParentForm, "There must be a Player Database file - please enter it's name", "Bridge Gem (" + S_Globals.VersionNumber + ")", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				e.Cancel = true;
 			}
 			else if (num == -1 || this.Tb_DbFileName.Text.Substring(num) != ".json" && this.Tb_DbFileName.Text.Substring(num) != ".txt" && this.Tb_DbFileName.Text.Substring(num) != ".csv")
 			{
-				using (new CenterWinDialog((Form)this.ParentForm))
-					MessageBox.Show((IWin32Window)this.ParentForm, "Invalid file type; must be \"*.json\", \"*.txt\" or \"*.csv\"", "Bridge Gem (" + S_Globals.VersionNumber + ")", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				using (new CenterWinDialog(this.ParentForm))
+					MessageBox.Show(this.ParentForm, "Invalid file type; must be \"*.json\", \"*.txt\" or \"*.csv\"", "Bridge Gem (" + S_Globals.VersionNumber + ")", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				e.Cancel = true;
 			}
 			else
@@ -335,8 +335,8 @@ namespace Bridge_Scorer
 				int startIndex = this.Tb_DbFileName.Text.IndexOfAny(Path.GetInvalidFileNameChars());
 				if (startIndex >= 0)
 				{
-					using (new CenterWinDialog((Form)this.ParentForm))
-						MessageBox.Show((IWin32Window)this.ParentForm, "Invalid filename, contains invalid character '" + this.Tb_DbFileName.Text.Substring(startIndex, 1) + "'", "Bridge Gem (" + S_Globals.VersionNumber + ")", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					using (new CenterWinDialog(this.ParentForm))
+						MessageBox.Show(this.ParentForm, "Invalid filename, contains invalid character '" + this.Tb_DbFileName.Text.Substring(startIndex, 1) + "'", "Bridge Gem (" + S_Globals.VersionNumber + ")", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					e.Cancel = true;
 				}
 				else
@@ -505,10 +505,10 @@ namespace Bridge_Scorer
 			this.L_Results.Size = new System.Drawing.Size(96, 13);
 			this.L_Results.TabIndex = 9;
 			this.L_Results.Text = "Results Sub-folder:";
-			this.Gb_PlayerDatabase.Controls.Add((Control)this.Tb_PlayerDbSubFolder);
-			this.Gb_PlayerDatabase.Controls.Add((Control)this.L_Database);
-			this.Gb_PlayerDatabase.Controls.Add((Control)this.L_DbFileName);
-			this.Gb_PlayerDatabase.Controls.Add((Control)this.Tb_DbFileName);
+			this.Gb_PlayerDatabase.Controls.Add(this.Tb_PlayerDbSubFolder);
+			this.Gb_PlayerDatabase.Controls.Add(this.L_Database);
+			this.Gb_PlayerDatabase.Controls.Add(this.L_DbFileName);
+			this.Gb_PlayerDatabase.Controls.Add(this.Tb_DbFileName);
 			this.Gb_PlayerDatabase.Location = new System.Drawing.Point(27, 311);
 			this.Gb_PlayerDatabase.Name = "Gb_PlayerDatabase";
 			this.Gb_PlayerDatabase.Size = new System.Drawing.Size(560, 85);
@@ -518,22 +518,22 @@ namespace Bridge_Scorer
 			this.AutoScaleDimensions = new SizeF(6f, 13f);
 			this.AutoScaleMode = AutoScaleMode.None;
 			this.AutoValidate = AutoValidate.EnableAllowFocusChange;
-			this.Controls.Add((Control)this.Gb_PlayerDatabase);
-			this.Controls.Add((Control)this.Tb_ResultsSubFolder);
-			this.Controls.Add((Control)this.L_Results);
-			this.Controls.Add((Control)this.L_Folders);
-			this.Controls.Add((Control)this.Tb_DealInfoFileSubFolder);
-			this.Controls.Add((Control)this.L_Info);
-			this.Controls.Add((Control)this.Tb_DealFileSubFolder);
-			this.Controls.Add((Control)this.L_Deal);
-			this.Controls.Add((Control)this.Tb_EventsSubFolder);
-			this.Controls.Add((Control)this.L_Events);
-			this.Controls.Add((Control)this.Tb_HistoryLogSubFolder);
-			this.Controls.Add((Control)this.L_HistoryLog);
-			this.Controls.Add((Control)this.Tb_RRSIfSubFolder);
-			this.Controls.Add((Control)this.L_BridgemateInterface);
-			this.Controls.Add((Control)this.Tb_BaseFolder);
-			this.Controls.Add((Control)this.L_BaseFolder);
+			this.Controls.Add(this.Gb_PlayerDatabase);
+			this.Controls.Add(this.Tb_ResultsSubFolder);
+			this.Controls.Add(this.L_Results);
+			this.Controls.Add(this.L_Folders);
+			this.Controls.Add(this.Tb_DealInfoFileSubFolder);
+			this.Controls.Add(this.L_Info);
+			this.Controls.Add(this.Tb_DealFileSubFolder);
+			this.Controls.Add(this.L_Deal);
+			this.Controls.Add(this.Tb_EventsSubFolder);
+			this.Controls.Add(this.L_Events);
+			this.Controls.Add(this.Tb_HistoryLogSubFolder);
+			this.Controls.Add(this.L_HistoryLog);
+			this.Controls.Add(this.Tb_RRSIfSubFolder);
+			this.Controls.Add(this.L_BridgemateInterface);
+			this.Controls.Add(this.Tb_BaseFolder);
+			this.Controls.Add(this.L_BaseFolder);
 			this.Name = "UC_Folders";
 			this.Size = new System.Drawing.Size(600, 450);
 			this.Load += new EventHandler(this.UC_Folders_Load);
