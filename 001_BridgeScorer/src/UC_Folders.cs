@@ -183,41 +183,41 @@ namespace Bridge_Scorer
 				// validation so that the bad path is not copied into C_Settings below.
 				e.Cancel = true;
 			}
-			string str = string.Empty;
+			string folderDescription = string.Empty;
 			// This label is used only in the history log line. A box whose name is not listed here
 			// is logged with an empty label.
 			switch (textBox.Name)
 			{
 				case "Tb_RRSIfSubFolder":
-					str = "Interface to  Reporting System";
+					folderDescription = "Interface to  Reporting System";
 					break;
 				case "Tb_MovementsSubFolder":
-					str = "Movements Files";
+					folderDescription = "Movements Files";
 					break;
 				case "Tb_EventsSubFolder":
-					str = "Old Event Files";
+					folderDescription = "Old Event Files";
 					break;
 				case "Tb_ResultsSubFolder":
-					str = "Results Files";
+					folderDescription = "Results Files";
 					break;
 				case "Tb_HistoryLogSubFolder":
-					str = "History Log Files";
+					folderDescription = "History Log Files";
 					break;
 				case "Tb_DealFileSubFolder":
-					str = "Deal Files";
+					folderDescription = "Deal Files";
 					break;
 				case "Tb_DealInfoFileSubFolder":
-					str = "Deal Information Files";
+					folderDescription = "Deal Information Files";
 					break;
 				case "Tb_PlayerDbSubFolder":
-					str = "Player Database";
+					folderDescription = "Player Database";
 					break;
 			}
 			// After any successful sub-folder check, all nine values are copied, not just the one
 			// being validated, so C_Settings always mirrors the whole page.
 			if (!e.Cancel)
 			{
-				C_HistoryLog.Log($"SubFolder_Validating - New sub-folder for {str} '{this.Tb_BaseFolder.Text + textBox.Text}'");
+				C_HistoryLog.Log($"SubFolder_Validating - New sub-folder for {folderDescription} '{this.Tb_BaseFolder.Text + textBox.Text}'");
 				C_Settings.UserBaseFolder = this.Tb_BaseFolder.Text;
 				C_Settings.RRSIfSubfolder = this.Tb_RRSIfSubFolder.Text;
 				C_Settings.EventsSubFolder = this.Tb_EventsSubFolder.Text;
@@ -312,7 +312,7 @@ namespace Bridge_Scorer
 		{
 			// The extension is taken from the last dot, so "players.db.csv" passes as ".csv". The
 			// comparison is case-sensitive, so ".CSV" is rejected.
-			int num = this.Tb_DbFileName.Text.LastIndexOf(".");
+			int extensionStart = this.Tb_DbFileName.Text.LastIndexOf(".");
 			C_HistoryLog.Log("Tb_DbFileName_Validating - Player Database Filename: " + this.Tb_DbFileName.Text);
 			// The checks run in this order: empty name, then extension, then invalid filename
 			// characters. Settings are written only if all three pass.
@@ -322,7 +322,7 @@ namespace Bridge_Scorer
 					MessageBox.Show(this.ParentForm, "There must be a Player Database file - please enter it's name", "Bridge Gem (" + S_Globals.VersionNumber + ")", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				e.Cancel = true;
 			}
-			else if (num == -1 || this.Tb_DbFileName.Text.Substring(num) != ".json" && this.Tb_DbFileName.Text.Substring(num) != ".txt" && this.Tb_DbFileName.Text.Substring(num) != ".csv")
+			else if (extensionStart == -1 || this.Tb_DbFileName.Text.Substring(extensionStart) != ".json" && this.Tb_DbFileName.Text.Substring(extensionStart) != ".txt" && this.Tb_DbFileName.Text.Substring(extensionStart) != ".csv")
 			{
 				using (new CenterWinDialog(this.ParentForm))
 					MessageBox.Show(this.ParentForm, "Invalid file type; must be \"*.json\", \"*.txt\" or \"*.csv\"", "Bridge Gem (" + S_Globals.VersionNumber + ")", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -332,11 +332,11 @@ namespace Bridge_Scorer
 			{
 				// Path.GetInvalidFileNameChars includes the path separators, so a name containing
 				// a backslash is refused here rather than being treated as a sub-path.
-				int startIndex = this.Tb_DbFileName.Text.IndexOfAny(Path.GetInvalidFileNameChars());
-				if (startIndex >= 0)
+				int invalidCharIndex = this.Tb_DbFileName.Text.IndexOfAny(Path.GetInvalidFileNameChars());
+				if (invalidCharIndex >= 0)
 				{
 					using (new CenterWinDialog(this.ParentForm))
-						MessageBox.Show(this.ParentForm, "Invalid filename, contains invalid character '" + this.Tb_DbFileName.Text.Substring(startIndex, 1) + "'", "Bridge Gem (" + S_Globals.VersionNumber + ")", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						MessageBox.Show(this.ParentForm, "Invalid filename, contains invalid character '" + this.Tb_DbFileName.Text.Substring(invalidCharIndex, 1) + "'", "Bridge Gem (" + S_Globals.VersionNumber + ")", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					e.Cancel = true;
 				}
 				else
