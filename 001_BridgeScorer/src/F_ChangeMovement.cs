@@ -71,8 +71,8 @@ public partial class F_ChangeMovement : Form {
         C_HistoryLog.Log("F_ChangeMovement.F_ChangeMovement_Load - Entered");
 
         // The dialog opens 55 pixels right of and below the event form.
-        Location = new Point(ThisSection.Event.EventForm.Location.X + 55,
-                                 ThisSection.Event.EventForm.Location.Y + 55);
+        Location = new Point(ThisSection.Event.EventForm.Location.X + S_Globals.WndOffset,
+                                 ThisSection.Event.EventForm.Location.Y + S_Globals.WndOffset);
 
         // The event name appears in the title only when more than one event is loaded.
         if (C_BridgeScorer.Events.Count == 1) {

@@ -26,7 +26,7 @@ partial class F_DisplayEmail : Form
 
         // Needs an owner; the dialog sits 55 pixels right of and below the owner's top-left
         // corner.
-        Location = new Point(Owner.Location.X + 55, Owner.Location.Y + 55);
+        Location = new Point(Owner.Location.X + S_Globals.WndOffset, Owner.Location.Y + S_Globals.WndOffset);
 
         CancelButton = B_Cancel;
         // Either button closes the dialog with its result, telling the caller whether to send.

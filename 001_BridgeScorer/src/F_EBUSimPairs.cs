@@ -13,7 +13,7 @@ public partial class F_EBUSimPairs : Form
 
     private void F_EBUSimPairs_Load(object sender, EventArgs e)
     {
-        Location = new Point(Owner.Location.X + 55, Owner.Location.Y + 55);
+        Location = new Point(Owner.Location.X + S_Globals.WndOffset, Owner.Location.Y + S_Globals.WndOffset);
         C_HistoryLog.Log("F_EBUSimPairs.F_EBUSimPars_Load - Requesting SIM Pairs information from the EBU");
         Ss_Progress.Text = "Requesting SIM Pairs information from the EBU";
         // Update repaints the status strip now, so the message is painted before the request

@@ -59,7 +59,7 @@ namespace Bridge_Scorer
         private void F_EditResult_Load(object sender, EventArgs e)
         {
             EnterKeyDepressed               = false;
-            Location                        = new Point(Owner.Location.X + 55, Owner.Location.Y + 55);
+            Location                        = new Point(Owner.Location.X + S_Globals.WndOffset, Owner.Location.Y + S_Globals.WndOffset);
             Text                            = "Board " + BoardNbr.ToString() + ",  Vulnerability " + VulnerabilityStr[Vulnerability] + " - Edit Result";
 
             B_OK.DialogResult               = DialogResult.OK;

@@ -49,7 +49,7 @@ namespace Bridge_Scorer
         private void F_EditStatus_Load(object sender, EventArgs e)
         {
             // Places the dialog 105 pixels right of and below the owner's top-left corner.
-            Location = new Point(Owner.Location.X + 55 + 50, Owner.Location.Y + 55 + 50);
+            Location = new Point(Owner.Location.X + S_Globals.WndOffset + 50, Owner.Location.Y + S_Globals.WndOffset + 50);
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             MaximizeBox = false;
             MinimizeBox = false;

@@ -120,7 +120,7 @@ namespace Bridge_Scorer
             // Each new event window is offset 55 pixels down and right per open event, so event
             // windows cascade rather than stack exactly. For example, with 2 events open it sits
             // 110,110 from the main form.
-            Location = new Point(Application.OpenForms["F_Main"].Location.X + C_BridgeScorer.Events.Count * 55, Application.OpenForms["F_Main"].Location.Y + C_BridgeScorer.Events.Count * 55);
+            Location = new Point(Application.OpenForms["F_Main"].Location.X + C_BridgeScorer.Events.Count * S_Globals.WndOffset, Application.OpenForms["F_Main"].Location.Y + C_BridgeScorer.Events.Count * S_Globals.WndOffset);
             // EnablePreventFocusChange keeps focus on a control whose Validating cancels, so a bad
             // date or name cannot be left behind.
             AutoValidate = AutoValidate.EnablePreventFocusChange;

@@ -25,7 +25,7 @@ namespace Bridge_Scorer
         private void F_ManageEvent_Load(object sender, EventArgs e)
         {
             ThisEvent = (Owner as F_Bridge_Scorer).ThisEvent;
-            Location = new Point(Owner.Location.X + 55, Owner.Location.Y + 55);
+            Location = new Point(Owner.Location.X + S_Globals.WndOffset, Owner.Location.Y + S_Globals.WndOffset);
             L_Event.Text = $"{ThisEvent.EventTitle()}{Environment.NewLine}File: {ThisEvent.EventFileName}{Environment.NewLine}State: {ThisEvent.Status}";
 
             foreach (C_Section Section in ThisEvent.Sections)

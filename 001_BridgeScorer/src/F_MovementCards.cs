@@ -25,7 +25,7 @@ namespace Bridge_Scorer
         private void F_MovementCards_Load(object sender, EventArgs e)
         {
             C_HistoryLog.Log($"F_MovementCards.F_MovementCards_Load - Section {ThisSection.Letter}, Movement {ThisMovement.MvmtName}");
-            Location = new Point(Owner.Location.X + 55, Owner.Location.Y + 55);
+            Location = new Point(Owner.Location.X + S_Globals.WndOffset, Owner.Location.Y + S_Globals.WndOffset);
 
             // The columns per table, as F_ViewMovement adds them to DGV_MvmtDetails
             string[] Heads = ThisEvent.Class == S_Globals.MovementClass.Pairs ? ["NS", "EW", "Set", "X"]

@@ -38,7 +38,7 @@ namespace Bridge_Scorer
 
         private void F_PlayerDetails_Load(object sender, EventArgs e)
         {
-            Location = new Point(Owner.Location.X + 55, Owner.Location.Y + 55);
+            Location = new Point(Owner.Location.X + S_Globals.WndOffset, Owner.Location.Y + S_Globals.WndOffset);
 
             if (DbIndex >= 0)
             {

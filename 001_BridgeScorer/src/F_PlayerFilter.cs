@@ -24,7 +24,7 @@ namespace Bridge_Scorer
         private void F_PlayerFilter_Load(object sender, EventArgs e)
         {
             F_Players PlayersForm = (F_Players)Owner;
-            Location = new Point(Owner.Location.X + 55, Owner.Location.Y + 55);
+            Location = new Point(Owner.Location.X + S_Globals.WndOffset, Owner.Location.Y + S_Globals.WndOffset);
             foreach (CheckBox Cb in Cb_States)
             {
                 Cb.Checked = PlayersForm.PlayerFilter.Contains(Cb.Text);

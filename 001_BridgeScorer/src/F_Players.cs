@@ -190,13 +190,13 @@ namespace Bridge_Scorer
 			{
 				// In picker mode the form opens 55 px down and right of its owner, so an owner
 				// must be set.
-				Location = new Point(Owner.Location.X + 55, Owner.Location.Y + 55);
+				Location = new Point(Owner.Location.X + S_Globals.WndOffset, Owner.Location.Y + S_Globals.WndOffset);
 			}
 			else
 			{
 				// The non-modal window cascades from the main form, by 55 px for each open event
 				// plus one. For example, with 2 events it opens 165 px right and down.
-				Location = new Point(Application.OpenForms["F_Main"].Location.X + ((C_BridgeScorer.Events.Count + 1) * 55), Application.OpenForms["F_Main"].Location.Y + ((C_BridgeScorer.Events.Count + 1) * 55));
+				Location = new Point(Application.OpenForms["F_Main"].Location.X + ((C_BridgeScorer.Events.Count + 1) * S_Globals.WndOffset), Application.OpenForms["F_Main"].Location.Y + ((C_BridgeScorer.Events.Count + 1) * S_Globals.WndOffset));
 			}
 
 			if (Modal)

@@ -29,7 +29,7 @@ namespace Bridge_Scorer
             C_HistoryLog.Log("F_ProblemResult_Load - Displaying Problem Reports for Round " + Round.RoundNbr);
             // Needs the form to be shown with an Owner. The form opens 55 pixels right of and
             // below it.
-            this.Location = new Point(Owner.Location.X + 55, Owner.Location.Y + 55);
+            this.Location = new Point(Owner.Location.X + S_Globals.WndOffset, Owner.Location.Y + S_Globals.WndOffset);
             this.Text = "Round " + Round.RoundNbr + " Problems";
             B_OK.Enabled = true;
 

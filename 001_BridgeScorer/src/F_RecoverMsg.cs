@@ -23,7 +23,7 @@ public class F_RecoverMsg : Form
         // Owner must be set, as ShowDialog(owner) does, or this throws. The dialog sits 55 px
         // right of and below the owner's corner, e.g. an owner at (100, 200) puts it at (155,
         // 255).
-        Location = new Point(Owner.Location.X + 55, Owner.Location.Y + 55);
+        Location = new Point(Owner.Location.X + S_Globals.WndOffset, Owner.Location.Y + S_Globals.WndOffset);
         AutoValidate = AutoValidate.EnablePreventFocusChange;
         AcceptButton = B_Yes;
         CancelButton = B_No;

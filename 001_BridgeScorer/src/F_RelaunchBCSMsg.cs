@@ -22,7 +22,7 @@ public class F_RelaunchBCSMsg : Form
     {
         // Needs an Owner, as from ShowDialog(owner); without one this line throws. The 55 px
         // offset keeps the owner's title bar visible behind.
-        Location = new Point(Owner.Location.X + 55, Owner.Location.Y + 55);
+        Location = new Point(Owner.Location.X + S_Globals.WndOffset, Owner.Location.Y + S_Globals.WndOffset);
         AutoValidate = AutoValidate.EnablePreventFocusChange;
         AcceptButton = B_Yes;
         // Enter gives OK and Esc gives Cancel, matching the buttons.

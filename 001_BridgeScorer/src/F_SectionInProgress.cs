@@ -252,7 +252,7 @@ namespace Bridge_Scorer {
             // an offset of (2 + 1) * 55 = 165 pixels on both axes.
             var counter = ThisEvent.Sections.FindIndex(x => x.ID == ThisSection.ID);
             if (counter == -1) counter = ThisEvent.Sections.Count;
-            Location = new System.Drawing.Point(ThisEvent.EventForm.Location.X + (counter + 1) * 55, ThisEvent.EventForm.Location.Y + (counter + 1) * 55);
+            Location = new System.Drawing.Point(ThisEvent.EventForm.Location.X + (counter + 1) * S_Globals.WndOffset, ThisEvent.EventForm.Location.Y + (counter + 1) * S_Globals.WndOffset);
             AcceptButton = B_End;
             CancelButton = B_Abort;
             B_End.DialogResult = System.Windows.Forms.DialogResult.OK;

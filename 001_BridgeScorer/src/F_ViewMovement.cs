@@ -69,8 +69,8 @@ public partial class F_ViewMovement : Form
     // the opener, so the window is offset 55 pixels from it.
     Location = new()
       {
-      X = C_BridgeScorer.CurrentActiveForm!.Location.X + 55,
-      Y = C_BridgeScorer.CurrentActiveForm.Location.Y + 55
+      X = C_BridgeScorer.CurrentActiveForm!.Location.X + S_Globals.WndOffset,
+      Y = C_BridgeScorer.CurrentActiveForm.Location.Y + S_Globals.WndOffset
       };
 
     // With a single event, the event name is left out of the title.
