@@ -127,8 +127,8 @@ namespace Bridge_Scorer
         {
 
             // build index file file name
-            var xx = Environment.ExpandEnvironmentVariables(C_Settings.ProgramBaseFolder);
-            var indexFile = xx + C_Settings.MovementLibSubFolder + ThisMovement.LibraryName + "\\index.idx";
+            var baseFolder = Environment.ExpandEnvironmentVariables(C_Settings.ProgramBaseFolder);
+            var indexFile = baseFolder + C_Settings.MovementLibSubFolder + ThisMovement.LibraryName + "\\index.idx";
 
             // if the text box is empty, reject the name and exit
             if (string.IsNullOrWhiteSpace(Tb_NewName.Text))
