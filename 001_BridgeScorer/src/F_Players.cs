@@ -16,7 +16,6 @@ namespace Bridge_Scorer
 	{
 		private C_PlayerDetails Player;
 		private readonly C_ListViewColumnSorter lvwColumnSorter;
-		private int PlayerIndex;
 		private bool ModalMode = false, NativeMode = false;
 		private bool PlayerSelected;
 		private IContainer components;
@@ -378,10 +377,6 @@ namespace Bridge_Scorer
 			C_PlayerDetails PlayerInfo = new C_PlayerDetails();
 			if (Lv_Members.SelectedIndices.Count > 0)
 			{
-				// The row position is kept for EditResults. The details form is modeless, so the
-				// selection may change before it reports back.
-				PlayerIndex = Lv_Members.SelectedItems[0].Index;
-
 				int DbIndex = (int)Lv_Members.SelectedItems[0].Tag;
 
 				F_PlayerDetails Edit_Form = new F_PlayerDetails(PlayerInfo, DbIndex, this);
@@ -427,10 +422,10 @@ namespace Bridge_Scorer
 				else
 				{
 					NewPlayerItem.Tag = DbIndex;
-					// PlayerIndex is found again from the row tagged with DbIndex, because the list
-					// may have been sorted or filtered since EditPlayer, so the edited row replaces
-					// the one that was opened, keeping its database index.
-					PlayerIndex = -1;
+					// The row is found by its DbIndex tag, not by its position when EditPlayer opened
+					// the details: the form is modeless, and the list may have been sorted or
+					// filtered since. The edited row replaces it, keeping its database index.
+					int PlayerIndex = -1;
 					for (int i = 0; i < Lv_Members.Items.Count; i++)
 					{
 						if ((int)Lv_Members.Items[i].Tag == DbIndex)
