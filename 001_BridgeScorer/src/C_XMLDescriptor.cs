@@ -22,10 +22,9 @@ namespace Bridge_Scorer
         public static string MatchXMLText = ">[^<]*<";          // Returns XML element(s) from element to end or to next embedded tag
         /// <summary>
         /// This takes everything from the first '&gt;' to the end of the line. It is for lines such
-        /// as &lt;movement ...&gt;Name whose text has no closing tag on that line. The character
-        /// class is limited to 7-bit characters, so text holding other characters does not match.
+        /// as &lt;movement ...&gt;Name whose text has no closing tag on that line.
         /// </summary>
-        public static string MatchXMLText2 = ">[\u0000-\u007F]*$";  // Returns XML element(s) from element to end or to next embedded tag
+        public static string MatchXMLText2 = ">.*$";  // Returns XML element(s) from element to end or to next embedded tag
         /// <summary>
         /// Each match keeps its surrounding quotes, and callers trim them. Attributes are read by
         /// their position on the line, not by name, so the attribute order in the file is part of
@@ -564,12 +563,11 @@ namespace Bridge_Scorer
             {
                 ThisEvent.IsSIM = bool.Parse(attrs[0].Trim('"'));
                 ThisEvent.EBUSIMID = C_Utilities.XMLDecode(attrs[1].Trim('"'));
-                // attrs.Length is always 4 here, so in practice this branch is always taken. A
-                // missing description or date leaves null in its slot.
-                if (attrs.Length > 2)
+                // A missing description or date leaves null in its slot, and is read as empty
+                if (attrs[2] != null)
                 {
                     ThisEvent.EBUSIMDescription = C_Utilities.XMLDecode(attrs[2].Trim('"'));
-                    ThisEvent.EBUSIMDate = attrs[3].Trim('"');
+                    ThisEvent.EBUSIMDate = attrs[3]?.Trim('"') ?? string.Empty;
                 }
                 else
                 {
@@ -927,12 +925,16 @@ namespace Bridge_Scorer
         // Validate the XML descriptor file
         public bool Validate(string FilePath)
         {
+            // A file of fewer than four lines is not an event file
+            if (XMLLines.Count < 4)
+                return false;
+
             // RegEx to find specific tags
             MatchCollection mcTag = MatchTag.Matches(XMLLines[3]);
             MatchCollection mcText = MatchText.Matches(XMLLines[3]);
 
             if (XMLLines[0] == "<?xml version=\"1.0\" encoding=\"UTF-8\" standalone=\"no\" ?>" &&
-                XMLLines[1].Substring(0, 32) == "<!DOCTYPE event SYSTEM \"file:///" &&
+                XMLLines[1].StartsWith("<!DOCTYPE event SYSTEM \"file:///", StringComparison.Ordinal) &&
                 mcTag.Count == 2 && mcTag[0].Value == "<fileName>" && mcText.Count == 1)
                 return true;
             else

@@ -52,9 +52,6 @@ public class F_RecoverMsg : Form
         base.Dispose(disposing);
     }
 
-    /// <summary>
-    /// Clicking the form's own surface also runs B_No_Click and returns Cancel.
-    /// </summary>
     private void InitializeComponent()
     {
         B_Yes = new Button();
@@ -98,7 +95,6 @@ public class F_RecoverMsg : Form
         Name = "F_RecoverMsg";
         Text = "Recover Event";
         Load += F_RecoverMsg_Load;
-        Click += B_No_Click;
         ResumeLayout(false);
     }
 }

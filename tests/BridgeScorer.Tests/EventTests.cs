@@ -196,14 +196,20 @@ public class EventTests : IDisposable
     public void ASavedEventReopensWithTheSameSectionsTeamsResultsAndArrowSwitches()
     {
         (string File, string Outlines, string Scores) = SavedEvent(2);
+        // the second section's movement is named beyond ASCII, and the SIM element is an older one, without description and date
+        string[] Lines = System.IO.File.ReadAllLines(File);
+        Lines[Array.FindLastIndex(Lines, x => x.StartsWith("\t\t<movement>"))] += " – Café";
+        System.IO.File.WriteAllLines(File, Lines.Select(x => x.Replace(" Description=\"\" Date=\"\"", "")));
 
         C_Event Read = Launch(C_Event.State.Historic, File);
         try
         {
             Assert.Equal(("Club Pairs", 2, true), (Read.EventName, Read.Sections.Count, Read.AcrossTheField));
+            Assert.Equal((false, "-1", "", ""), (Read.IsSIM, Read.EBUSIMID, Read.EBUSIMDescription, Read.EBUSIMDate));
             Assert.NotNull(Read.MultiSection);
             foreach (C_Section Section in Read.Sections) Assert.True(Section.UpdateSectionLists(Read.EventForm));   // players and results
-            Assert.Equal(Outlines, string.Join("/", Read.Sections.Select(Outline)));
+            Assert.EndsWith(" – Café", Read.Sections[1].Movements[0].MvmtName);
+            Assert.Equal(Outlines, string.Join("/", Read.Sections.Select(Outline)).Replace(" – Café", ""));
             Assert.Contains("4 Table Share and Relay Mitchell (Arrow Switched)|4|True", Outlines);
             Assert.Contains("|4:5,6,7,8|", Outlines);
             Assert.Equal(Scores, string.Join("/", Read.Sections.Select(Results)));
@@ -327,5 +333,26 @@ public class EventTests : IDisposable
 
         Assert.Null(Launch(C_Event.State.Historic, Dir + "notes.evnt", Boxes));
         Assert.StartsWith($"Unable to open the Event file '{Dir}notes.evnt'", Assert.Single(Boxes));
+        Assert.EndsWith($"Not a {S_Globals.ProgramName} Event file", Boxes[0]);
+    }
+
+    // The recovery question is answered by its buttons alone: a click on the dialog's own surface leaves it open
+    [Fact]
+    public void TheRecoverQuestionIsAnsweredOnlyByItsButtons()
+    {
+        using F_RecoverMsg Question = new();
+        DialogResult OnSurface = DialogResult.Abort;
+        using System.Windows.Forms.Timer Timer = new() { Interval = 100 };
+        Timer.Tick += (_, _) =>
+        {
+            Timer.Stop();
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Question, [EventArgs.Empty]);
+            OnSurface = Question.DialogResult;
+            ((Button)Question.Controls["B_Yes"]).PerformClick();
+        };
+        Timer.Start();
+
+        Assert.Equal(DialogResult.OK, Question.ShowDialog(Main));
+        Assert.Equal(DialogResult.None, OnSurface);
     }
 }
